@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.Data;
+using System.IO;
 
 namespace SyncDesk
 {
@@ -10,7 +11,7 @@ namespace SyncDesk
         /// Evaluated once, when the class is first used, so the path stays fixed to the folder
         /// reported at that moment.
         /// </summary>
-        public static string CONNECTION_STRING = "Data Source = " + Utilities.CurrentDirectory() + "\\database\\Syncdesk";
+        public static string CONNECTION_STRING = "Data Source = " + Path.Combine(Utilities.CurrentDirectory(), "database", "Syncdesk");
 
         /// <summary>
         /// The caller owns the opened connection and should release it with CloseConnection.

@@ -11,7 +11,7 @@ namespace SyncDesk.BusinessLogic
 
         private DAOComputer daoComputer = new DAOComputer();
 
-        private static string ID_LOCATION = Environment.SystemDirectory.Substring(0, Environment.SystemDirectory.IndexOf("\\")) + "\\Program Files\\SyncDesk\\";
+        private static string ID_LOCATION = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar), "Program Files", "SyncDesk") + Path.DirectorySeparatorChar;
         private static string ID_FILE = ID_LOCATION + "IDENTIFICATION(DO NOT EDIT)";
 
         public const int MAX_NAME_LENGTH = 50;

@@ -153,7 +153,7 @@ namespace SyncDesk.DataAccess
         public ArrayList GetTaskList()
         {
             DataTable tasks = new DataTable();
-            string sql = "SELECT {0}.{1},{2} FROM {0},{3} ORDER BY {4}";
+            string sql = "SELECT {0}.{1},{2} FROM {0} ORDER BY {0}.{1}";
             sql = string.Format(sql, TASK, TASK_ID, TASK_NAME, COMPUTER_TASK ,PRIORITY);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
             tasks = DBConnection.GetDataTable(conn, sql);

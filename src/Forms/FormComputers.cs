@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SyncDesk.Exceptions;
 using SyncDesk.Entities;
 
 namespace SyncDesk.Forms
