@@ -41,25 +41,25 @@ namespace SyncDesk.DataAccess
         private void SaveXMLFile(int computerId, int taskId)
         {
             string curDirectory = Utilities.CurrentDirectory();
-            string xmlFilesFolder = curDirectory + @"\Tasks";
+            string xmlFilesFolder = curDirectory + Path.DirectorySeparatorChar + "Tasks";
 
             if (!Directory.Exists(xmlFilesFolder))
                 Directory.CreateDirectory(xmlFilesFolder);
 
-            Directory.CreateDirectory(xmlFilesFolder + @"\" + taskId);
+            Directory.CreateDirectory(xmlFilesFolder + Path.DirectorySeparatorChar + taskId);
             // The id -1 is reserved for the baseline, so it never gets a per-computer file name.
             if (computerId != -1)
             {
-                xmlDoc.Save(xmlFilesFolder + @"\" + taskId + @"\" + computerId + ".xml");
+                xmlDoc.Save(xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + computerId + ".xml");
                 // This replaces all of the file's attributes with Hidden alone.
                 File.SetAttributes(
-                    xmlFilesFolder + @"\" + taskId + @"\" + computerId + ".xml", FileAttributes.Hidden);
+                    xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + computerId + ".xml", FileAttributes.Hidden);
             }
             else
             {
-                xmlDoc.Save(xmlFilesFolder + @"\" + taskId + @"\ED.xml");
+                xmlDoc.Save(xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + "ED.xml");
                 File.SetAttributes(
-                    xmlFilesFolder + @"\" + taskId + @"\ED.xml", FileAttributes.Hidden);
+                    xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + "ED.xml", FileAttributes.Hidden);
             }
         }
 
@@ -288,16 +288,16 @@ namespace SyncDesk.DataAccess
         private void SaveRenameXMLFile(int taskId)
         {
             string curDirectory = Utilities.CurrentDirectory();
-            string xmlFilesFolder = curDirectory + @"\Tasks";
+            string xmlFilesFolder = curDirectory + Path.DirectorySeparatorChar + "Tasks";
 
             if (!Directory.Exists(xmlFilesFolder))
                 Directory.CreateDirectory(xmlFilesFolder);
 
-            Directory.CreateDirectory(xmlFilesFolder + @"\" + taskId);
+            Directory.CreateDirectory(xmlFilesFolder + Path.DirectorySeparatorChar + taskId);
 
-            xmlDoc.Save(xmlFilesFolder + @"\" + taskId + @"\Rename.xml");
+            xmlDoc.Save(xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + "Rename.xml");
             File.SetAttributes(
-                xmlFilesFolder + @"\" + taskId + @"\Rename.xml", FileAttributes.Hidden);
+                xmlFilesFolder + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + "Rename.xml", FileAttributes.Hidden);
         }
     }
 }

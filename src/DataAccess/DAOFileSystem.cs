@@ -18,7 +18,7 @@ namespace SyncDesk.DataAccess
             // "D:\Sync\A" gives "D:\". A destination with no backslash makes IndexOf return -1,
             // and Substring then throws.
             string driletter =
-                    destinationFolder.Substring(0, (destinationFolder.IndexOf("\\"))) + "\\";
+                    destinationFolder.Substring(0, (destinationFolder.IndexOf(Path.DirectorySeparatorChar))) + Path.DirectorySeparatorChar;
 
             DriveInfo dinfo = new DriveInfo(driletter);
             //the free space of the drive should be greater than sizeof the file
@@ -43,7 +43,7 @@ namespace SyncDesk.DataAccess
                     //there may be cases that some directories may not get created
                     //because creation of the file is the better way to detect write accees
                     //therefore we create the directories needed
-                    string dfolder = dFile.Substring(0, (dFile.LastIndexOf("\\")));
+                    string dfolder = dFile.Substring(0, (dFile.LastIndexOf(Path.DirectorySeparatorChar)));
                     if (!Directory.Exists(dfolder))
                     {
                         try
@@ -139,9 +139,9 @@ namespace SyncDesk.DataAccess
         {
             //new file path
             string tempfilepath = filePath;
-            int lastindex = filePath.LastIndexOf('\\');
+            int lastindex = filePath.LastIndexOf(Path.DirectorySeparatorChar);
             tempfilepath = tempfilepath.Substring(0, lastindex);
-            tempfilepath = tempfilepath + '\\' + newFileName;
+            tempfilepath = tempfilepath + Path.DirectorySeparatorChar + newFileName;
             // Nothing happens, and no error is raised, when the source is missing or a file with
             // the new name already exists. filePath must contain a backslash.
             if (File.Exists(filePath) && !(File.Exists(tempfilepath)))

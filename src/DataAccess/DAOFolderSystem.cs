@@ -54,13 +54,13 @@ namespace SyncDesk.DataAccess
                 try
                 {
                     if (fileOverwrite)
-                        daoF.CopyFile(source.FullName + @"\" + file.Name, "", target.FullName + @"\" + file.Name);
+                        daoF.CopyFile(source.FullName + Path.DirectorySeparatorChar + file.Name, "", target.FullName + Path.DirectorySeparatorChar + file.Name);
                     else
                     {
                         // Without overwrite, a file already in the target is kept as it is.
-                        if (!File.Exists(target.FullName + @"\" + file.Name))
+                        if (!File.Exists(target.FullName + Path.DirectorySeparatorChar + file.Name))
                         {
-                            daoF.CopyFile(source.FullName + @"\" + file.Name, "", target.FullName + @"\" + file.Name);
+                            daoF.CopyFile(source.FullName + Path.DirectorySeparatorChar + file.Name, "", target.FullName + Path.DirectorySeparatorChar + file.Name);
                         }
                     }
 
@@ -97,11 +97,11 @@ namespace SyncDesk.DataAccess
             // missing, nothing happens.
             string newFolderPath = folderPath;
             // Substract the folder name from the path
-            int folderNameIndex = folderPath.LastIndexOf('\\');
+            int folderNameIndex = folderPath.LastIndexOf(Path.DirectorySeparatorChar);
             //Substract the required folder name from the path
             newFolderPath = newFolderPath.Substring(0, folderNameIndex);
             // Add the new name to the path
-            newFolderPath = newFolderPath + '\\' + newFolderName;
+            newFolderPath = newFolderPath + Path.DirectorySeparatorChar + newFolderName;
             //Verify whether the required folder exits
             if (Directory.Exists(folderPath))
                 //Rename the folder to the "newFolderPath" -- New Folder Name

@@ -63,7 +63,7 @@ namespace SyncDesk.DataAccess
         {
             // The task folder holds ED.xml, Rename.xml, one "<computerID>.xml" per computer, and
             // the Files copy.
-            taskFolderPath = Utilities.CurrentDirectory() + @"\Tasks\" + taskId.ToString();
+            taskFolderPath = Utilities.CurrentDirectory() + Path.DirectorySeparatorChar + "Tasks" + Path.DirectorySeparatorChar + taskId.ToString();
 
             taskID = taskId;
             computerID = computerId;
@@ -72,7 +72,7 @@ namespace SyncDesk.DataAccess
             // it. For example, "C:\Data\Docs" gives dirPath "C:\Data", and a file then appears as
             // "Docs\sub\a.txt". A path ending in a backslash, such as a drive root "E:\", leaves
             // dirPath null, so the code that strips a prefix must handle null.
-            dirPath = path[path.Length - 1] == '\\' ? null : folderPath.Substring(0, folderPath.LastIndexOf(@"\"));
+            dirPath = path[path.Length - 1] == Path.DirectorySeparatorChar ? null : folderPath.Substring(0, folderPath.LastIndexOf(Path.DirectorySeparatorChar));
             compListOfTask = computersInTask;
         }
 
@@ -116,19 +116,19 @@ namespace SyncDesk.DataAccess
                                 // This is the synced folder's own name. For example,
                                 // "C:\Data\Docs" gives "Docs", and FromFilePath already starts
                                 // with a backslash.
-                                string compCompliantPath = folderPath.Replace((folderPath.Substring(0, folderPath.LastIndexOf(@"\") + 1)), "");
+                                string compCompliantPath = folderPath.Replace((folderPath.Substring(0, folderPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)), "");
 
                                 handler.RemoveNode(compCompliantPath + rename.FromFilePath, MetaDataType.Computer, true);
                                 // AddFile takes the parent folder, so the file name is cut from
                                 // ToFilePath.
-                                handler.AddFile(compCompliantPath + rename.ToFilePath.Substring(0, rename.ToFilePath.LastIndexOf(@"\")), newFile, MetaDataType.Computer, rename.Hash);
+                                handler.AddFile(compCompliantPath + rename.ToFilePath.Substring(0, rename.ToFilePath.LastIndexOf(Path.DirectorySeparatorChar)), newFile, MetaDataType.Computer, rename.Hash);
                             }
                         }
                     }
                     else
                     {
                         // The source file is gone here, so only its computer record is dropped.
-                        handler.RemoveNode(renamePath.Replace(dirPath + "\\", ""), MetaDataType.Computer, true);
+                        handler.RemoveNode(renamePath.Replace(dirPath + Path.DirectorySeparatorChar, ""), MetaDataType.Computer, true);
                     }
                 }
                 else
@@ -203,9 +203,9 @@ namespace SyncDesk.DataAccess
             {
                 // The path relative to the task folder, for example "Files\sub\a.txt", is used as
                 // the node path in both metadata files.
-                string edRelFile = del.FilePath.Replace(taskFolderPath + "\\", "");
+                string edRelFile = del.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar, "");
 
-                fileSystem.DeleteFile(taskFolderPath + "\\" + edRelFile);
+                fileSystem.DeleteFile(taskFolderPath + Path.DirectorySeparatorChar + edRelFile);
 
                 handler.RemoveNode(edRelFile, MetaDataType.Computer, true);
                 handler.RemoveNode(edRelFile, MetaDataType.ExternalDrive, true);
@@ -220,7 +220,7 @@ namespace SyncDesk.DataAccess
             foreach (FileDetails del in toDeleteFilesComputer)
             {
 
-                string dirRelFile = del.FilePath.Replace(dirPath + "\\", "");
+                string dirRelFile = del.FilePath.Replace(dirPath + Path.DirectorySeparatorChar, "");
 
                 // Computer files go to the recycle bin, while ED files are deleted outright.
                 fileSystem.DeleteFileToRecycleBin(del.FilePath);
@@ -242,7 +242,7 @@ namespace SyncDesk.DataAccess
             {
                 // This is the path under Files, for example "sub\a.txt". The ED node lookup and
                 // the copy both use it.
-                path = detail.FilePath.Replace(taskFolderPath + "\\Files\\", "");
+                path = detail.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar, "");
 
 
                 XPathNodeIterator detailedNodeIter = handler.GetNodeDetails(path, MetaDataType.ExternalDrive, true);
@@ -256,14 +256,14 @@ namespace SyncDesk.DataAccess
                 // with no metadata change.
                 if (File.Exists(detail.FilePath))
                 {
-                    fileSystem.CopyFile(taskFolderPath + @"\Files\", path, mainFolderLocation + @"\");
+                    fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar, path, mainFolderLocation + Path.DirectorySeparatorChar);
                     FileInfo file = new FileInfo(detail.FilePath);
-                    string p = file.Directory.FullName.Replace(taskFolderPath + "\\", "");
+                    string p = file.Directory.FullName.Replace(taskFolderPath + Path.DirectorySeparatorChar, "");
 
                     handler.AddFile(p, file, MetaDataType.Computer, detail.FileHash);
 
                     // The ED node is addressed with a "Files\" prefix.
-                    path = @"Files\" + path;
+                    path = "Files" + Path.DirectorySeparatorChar + path;
                     handler.ModifyNode(path, "StringCompUpdated", compUpdated, true, MetaDataType.ExternalDrive);
                 }
             }
@@ -278,14 +278,14 @@ namespace SyncDesk.DataAccess
 
             foreach (FileInfo newFile in newFilesComputer)
             {
-                path = newFile.FullName.Replace(folderPath + "\\", "");
+                path = newFile.FullName.Replace(folderPath + Path.DirectorySeparatorChar, "");
 
-                fileSystem.CopyFile(mainFolderLocation + "\\", path, taskFolderPath + "\\Files\\");
+                fileSystem.CopyFile(mainFolderLocation + Path.DirectorySeparatorChar, path, taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar);
 
                 // Recorded under the parent folder relative to dirPath. For example,
                 // "C:\Data\Docs\sub\a.txt" becomes "Docs\sub".
-                path = newFile.FullName.Replace(dirPath + "\\", "");
-                path = path.Substring(0, path.LastIndexOf("\\"));
+                path = newFile.FullName.Replace(dirPath + Path.DirectorySeparatorChar, "");
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
                 // An empty hash is stored for these records.
                 handler.AddFile(path, newFile, MetaDataType.Computer, String.Empty);
                 handler.AddFile(path, newFile, MetaDataType.ExternalDrive, String.Empty);
@@ -305,21 +305,21 @@ namespace SyncDesk.DataAccess
                     FileDetails newED = (FileDetails)newFilesED[i];
                     FileDetails oldComp = (FileDetails)toDeleteFilesComputer[j];
 
-                    string edPath = newED.FilePath.Replace(taskFolderPath + "\\Files", "");
+                    string edPath = newED.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
                     string oldPath = oldComp.FilePath.Replace(folderPath, "");
 
                     // Only the parent folders are compared, each with a trailing backslash, for
                     // example "\sub\". A rename is recognised only within the same folder.
-                    oldPath = oldPath.Substring(0, oldPath.LastIndexOf(@"\") + 1);
-                    edPath = edPath.Substring(0, edPath.LastIndexOf(@"\") + 1);
+                    oldPath = oldPath.Substring(0, oldPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    edPath = edPath.Substring(0, edPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     // Size, folder and recorded hash must all match before the computer file is
                     // renamed to the ED name.
                     if ((oldComp.FileSize == newED.FileSize && oldPath == edPath) && oldComp.FileHash == newED.FileHash)
                     {
                         string path = oldComp.FilePath;
-                        path = path.Substring(0, path.LastIndexOf('\\'));
-                        path += @"\" + newED.FileName;
+                        path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
+                        path += Path.DirectorySeparatorChar + newED.FileName;
 
                         // The rename is skipped if a file with the ED name already exists locally.
                         if (!File.Exists(path))
@@ -330,16 +330,16 @@ namespace SyncDesk.DataAccess
                             rename.FromFileName = oldComp.FileName;
                             rename.FromFilePath = oldComp.FilePath.Replace(folderPath, "");
                             rename.ToFileName = newED.FileName;
-                            rename.ToFilePath = newED.FilePath.Replace(taskFolderPath + "\\Files", "");
+                            rename.ToFilePath = newED.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
                             rename.Hash = newED.FileHash;
                             // The entry starts with only this computer marked, so the others apply
                             // it through ExecuteRenames.
                             rename.UpdatedComputer = "-" + computerID + "-";
                             rename.Size = newED.FileSize;
 
-                            string edRelFile = oldComp.FilePath.Replace(dirPath + "\\", "");
-                            string p = newED.FilePath.Replace(taskFolderPath + "\\", "");
-                            p = p.Substring(0, p.LastIndexOf("\\"));
+                            string edRelFile = oldComp.FilePath.Replace(dirPath + Path.DirectorySeparatorChar, "");
+                            string p = newED.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar, "");
+                            p = p.Substring(0, p.LastIndexOf(Path.DirectorySeparatorChar));
 
                             FileInfo newFile = new FileInfo(path);
 
@@ -373,10 +373,10 @@ namespace SyncDesk.DataAccess
                     FileDetails oldED = (FileDetails)toDeleteFilesED[j];
 
                     string compPath = newFile.FullName.ToString().Replace(folderPath, "");
-                    compPath = compPath.Substring(0, compPath.LastIndexOf(@"\") + 1);
+                    compPath = compPath.Substring(0, compPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
-                    string edPath = oldED.FilePath.ToString().Replace(taskFolderPath + "\\Files", "");
-                    edPath = edPath.Substring(0, edPath.LastIndexOf(@"\") + 1);
+                    string edPath = oldED.FilePath.ToString().Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
+                    edPath = edPath.Substring(0, edPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     // MD5 is computed only after size and folder match, because it reads the whole
                     // file.
@@ -387,9 +387,9 @@ namespace SyncDesk.DataAccess
                         if (hash == oldED.FileHash)
                         {
                             string path = oldED.FilePath;
-                            int index = oldED.FilePath.LastIndexOf('\\');
+                            int index = oldED.FilePath.LastIndexOf(Path.DirectorySeparatorChar);
                             path = path.Substring(0, index);
-                            path += @"\" + newFile.Name;
+                            path += Path.DirectorySeparatorChar + newFile.Name;
 
                             if (!File.Exists(path))
                             {
@@ -402,15 +402,15 @@ namespace SyncDesk.DataAccess
 
                                 RenameInfo rename = new RenameInfo();
                                 rename.FromFileName = oldED.FileName;
-                                rename.FromFilePath = oldED.FilePath.Replace(taskFolderPath + "\\Files", "");
+                                rename.FromFilePath = oldED.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
                                 rename.ToFileName = newFile.Name;
                                 rename.ToFilePath = newFile.FullName.Replace(folderPath, "");
                                 rename.Hash = hash;
                                 rename.UpdatedComputer = "-" + computerID + "-";
                                 rename.Size = oldED.FileSize;
 
-                                string edRelFile = newFile.FullName.Replace(dirPath + "\\", "");
-                                edRelFile = edRelFile.Substring(0, edRelFile.LastIndexOf("\\"));
+                                string edRelFile = newFile.FullName.Replace(dirPath + Path.DirectorySeparatorChar, "");
+                                edRelFile = edRelFile.Substring(0, edRelFile.LastIndexOf(Path.DirectorySeparatorChar));
 
                                 handler.AddFileToRenameList(rename);
 
@@ -455,9 +455,9 @@ namespace SyncDesk.DataAccess
 
                     if (long.Parse(rename.Size) == newFile.Length)
                     {
-                        string renamePath = rename.FromFilePath.Substring(0, rename.FromFilePath.LastIndexOf("\\") + 1);
+                        string renamePath = rename.FromFilePath.Substring(0, rename.FromFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         string compCompliantPath = newFile.FullName.Replace(folderPath, "");
-                        compCompliantPath = compCompliantPath.Substring(0, compCompliantPath.LastIndexOf("\\") + 1);
+                        compCompliantPath = compCompliantPath.Substring(0, compCompliantPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                         if (compCompliantPath.Equals(renamePath) && (rename.Hash == DAOCreateXML.GetMD5Hash(newFile.FullName)))
                         {
@@ -483,7 +483,7 @@ namespace SyncDesk.DataAccess
                     {
                         FileDetails details = (FileDetails)newFilesED[k];
 
-                        string t = taskFolderPath + "\\Files" + rename.ToFilePath;
+                        string t = taskFolderPath + Path.DirectorySeparatorChar + "Files" + rename.ToFilePath;
 
                         // This drops the ED-side renamed file from newFilesED so that it is not
                         // also copied down as new.
@@ -515,23 +515,23 @@ namespace SyncDesk.DataAccess
         /// </summary>
         public void HideXMLFiles()
         {
-            if (File.Exists(taskFolderPath + @"\" + computerID + ".xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + computerID + ".xml"))
             {
                 // SetAttributes replaces the whole attribute set, so the file becomes hidden only,
                 // and any read-only flag is cleared.
-                File.SetAttributes(taskFolderPath + @"\" + computerID + ".xml", FileAttributes.Hidden);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + computerID + ".xml", FileAttributes.Hidden);
             }
 
-            if (File.Exists(taskFolderPath + @"\ED.xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml"))
             {
 
-                File.SetAttributes(taskFolderPath + @"\ED.xml", FileAttributes.Hidden);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml", FileAttributes.Hidden);
             }
 
-            if (File.Exists(taskFolderPath + @"\Rename.xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + "Rename.xml"))
             {
 
-                File.SetAttributes(taskFolderPath + @"\Rename.xml", FileAttributes.Hidden);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + "Rename.xml", FileAttributes.Hidden);
             }
         }
 
@@ -540,21 +540,21 @@ namespace SyncDesk.DataAccess
         /// </summary>
         public void UnHideXMLFiles()
         {
-            if (File.Exists(taskFolderPath + @"\" + computerID.ToString() + ".xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + computerID.ToString() + ".xml"))
             {
                 // This sets Normal, which clears every attribute. The files are unhidden before
                 // the metadata is rewritten or copied over.
-                File.SetAttributes(taskFolderPath + @"\" + computerID + ".xml", FileAttributes.Normal);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + computerID + ".xml", FileAttributes.Normal);
             }
-            if (File.Exists(taskFolderPath + @"\ED.xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml"))
             {
 
-                File.SetAttributes(taskFolderPath + @"\ED.xml", FileAttributes.Normal);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml", FileAttributes.Normal);
             }
-            if (File.Exists(taskFolderPath + @"\Rename.xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + "Rename.xml"))
             {
 
-                File.SetAttributes(taskFolderPath + @"\Rename.xml", FileAttributes.Normal);
+                File.SetAttributes(taskFolderPath + Path.DirectorySeparatorChar + "Rename.xml", FileAttributes.Normal);
             }
         }
 
@@ -567,7 +567,7 @@ namespace SyncDesk.DataAccess
 
             // No ED.xml means the task has never synced. The whole folder is copied to the ED, the
             // metadata is created, and an empty conflict list is returned.
-            if (!File.Exists(taskFolderPath + @"\ED.xml"))
+            if (!File.Exists(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml"))
             {
                 NewTaskCopyFiles();
 
@@ -581,7 +581,7 @@ namespace SyncDesk.DataAccess
                 {
                     //replace the computer with the remaining files
 
-                    DirectoryInfo taskDir = new DirectoryInfo(taskFolderPath + @"\Files");
+                    DirectoryInfo taskDir = new DirectoryInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files");
                     DirectoryInfo dir = new DirectoryInfo(folderPath);
 
                     folderSystem.CopyCompleteDirectory(taskDir, dir, true);
@@ -589,7 +589,7 @@ namespace SyncDesk.DataAccess
                     UnHideXMLFiles();
 
                     // This computer's metadata starts as an exact copy of ED.xml.
-                    fileSystem.CopyFile(taskFolderPath + @"\ED.xml", "", taskFolderPath + @"\" + computerID + ".xml");
+                    fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "ED.xml", "", taskFolderPath + Path.DirectorySeparatorChar + computerID + ".xml");
 
                     #region Update StringCompUpdated
                     // The handler is created only after "<computerID>.xml" exists.
@@ -606,7 +606,7 @@ namespace SyncDesk.DataAccess
                             string tempStringCompUpdated = tempNavigator.GetAttribute("StringCompUpdated", tempNavigator.NamespaceURI);
                             tempStringCompUpdated = tempStringCompUpdated + "-" + computerID.ToString() + "-";
                             string tempFilePath = handler.GetFilePathsFromXml(tempNavigator.Clone(), folderPath);
-                            string tempComputerPath = tempFilePath.Replace(dirPath + @"\", "");
+                            string tempComputerPath = tempFilePath.Replace(dirPath + Path.DirectorySeparatorChar, "");
                             // Only file nodes reach this point, so the node is always looked up as
                             // a file.
                             handler.ModifyNode(tempComputerPath, "StringCompUpdated", tempStringCompUpdated, tempNavigator.Name.CompareTo(@"file") == 0 ? true : false, MetaDataType.ExternalDrive);
@@ -633,11 +633,11 @@ namespace SyncDesk.DataAccess
                 }
 
                 // This removes ED copies that every task computer has received.
-                DeleteCommonFiles(taskFolderPath + "\\Files");
+                DeleteCommonFiles(taskFolderPath + Path.DirectorySeparatorChar + "Files");
 
                 // Files is recreated if missing, so that later runs and copies can rely on it.
-                if (!Directory.Exists(taskFolderPath + "\\Files"))
-                    Directory.CreateDirectory(taskFolderPath + "\\Files");
+                if (!Directory.Exists(taskFolderPath + Path.DirectorySeparatorChar + "Files"))
+                    Directory.CreateDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files");
 
                 HideXMLFiles();
 
@@ -671,7 +671,7 @@ namespace SyncDesk.DataAccess
                 {
                     bool isAllCompsRenamed = true;
 
-                    string computerPath = file.FullName.Replace(taskFolderPath + "\\", "");
+                    string computerPath = file.FullName.Replace(taskFolderPath + Path.DirectorySeparatorChar, "");
                     XPathNodeIterator compRenameIter = handler.GetNodeDetails(computerPath, MetaDataType.ExternalDrive, true);
                     XPathNavigator compNav = compRenameIter.Current.Clone().CreateNavigator();
                     string stringCompUpdated = compNav.GetAttribute("StringCompUpdated", compNav.NamespaceURI);
@@ -697,7 +697,7 @@ namespace SyncDesk.DataAccess
                         for (int i = renameList.Count - 1; i >= 0; i--)
                         {
                             RenameInfo rename = (RenameInfo)renameList[i];
-                            string edRenamePath = taskFolderPath + "\\Files" + rename.ToFilePath;
+                            string edRenamePath = taskFolderPath + Path.DirectorySeparatorChar + "Files" + rename.ToFilePath;
 
                             if (File.Exists(edRenamePath))
                                 copyToComp = false;
@@ -713,7 +713,7 @@ namespace SyncDesk.DataAccess
 
             // The Files root itself is never removed. When a folder is removed, its subfolders are
             // not visited.
-            if ((files.Length == 0 && isFileNotEmpty != false) && (dir.FullName.CompareTo(taskFolderPath + "\\Files") != 0))
+            if ((files.Length == 0 && isFileNotEmpty != false) && (dir.FullName.CompareTo(taskFolderPath + Path.DirectorySeparatorChar + "Files") != 0))
                 folderSystem.DeleteDirectory(dir.FullName);
             else
             {
@@ -749,7 +749,7 @@ namespace SyncDesk.DataAccess
                 string fullPath = handler.GetFilePathsFromXml(edNav.Clone(), folderPath);
                 bool isFolder = edNav.Name.CompareTo("folder") == 0;
                 // When dirPath is null, the full path is used as the relative path.
-                string relPath = dirPath != null ? fullPath.Replace(dirPath + "\\", "") : fullPath;
+                string relPath = dirPath != null ? fullPath.Replace(dirPath + Path.DirectorySeparatorChar, "") : fullPath;
 
                 if (!File.Exists(fullPath) && !Directory.Exists(fullPath))
                 {
@@ -762,7 +762,7 @@ namespace SyncDesk.DataAccess
 
                     // This drops the first segment, which is the synced folder's own name, to give
                     // the path under Files. For example, "Docs\sub\a.txt" becomes "sub\a.txt".
-                    string edRelPath = relPath.Substring(relPath.IndexOf("\\") + 1);
+                    string edRelPath = relPath.Substring(relPath.IndexOf(Path.DirectorySeparatorChar) + 1);
 
                     if (!isFolder)
                     {
@@ -776,15 +776,15 @@ namespace SyncDesk.DataAccess
                             // as renames.
                             if (long.Parse(details.FileSize) < 99999999)
                             {
-                                fileSystem.CopyFile(taskFolderPath + @"\Files\", edRelPath, mainFolderLocation + @"\");
+                                fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar, edRelPath, mainFolderLocation + Path.DirectorySeparatorChar);
                                 FileInfo file = new FileInfo(fullPath);
-                                handler.AddFile(file.Directory.FullName.Replace(dirPath + "\\", ""), file, MetaDataType.Computer, String.Empty);
+                                handler.AddFile(file.Directory.FullName.Replace(dirPath + Path.DirectorySeparatorChar, ""), file, MetaDataType.Computer, String.Empty);
                                 handler.ModifyNode(relPath, "StringCompUpdated", compUpdated, true, MetaDataType.ExternalDrive);
                             }
                             else
                             {
                                 details.FileName = edNav.GetAttribute("name", edNav.NamespaceURI);
-                                details.FilePath = taskFolderPath + @"\Files\" + edRelPath;
+                                details.FilePath = taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath;
                                 details.FileHash = edNav.GetAttribute("Hash", edNav.NamespaceURI);
                                 newFilesED.Add(details);
                             }
@@ -809,7 +809,7 @@ namespace SyncDesk.DataAccess
                                 // deleted here.
                                 if (long.Parse(details.FileSize) < 99999999)
                                 {
-                                    fileSystem.DeleteFile(taskFolderPath + @"\Files\" + edRelPath);
+                                    fileSystem.DeleteFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath);
                                     // Node removal is collected and done after the loop, not while
                                     // nodeIter still walks the ED nodes.
                                     filesToRemove.Add(relPath);
@@ -817,7 +817,7 @@ namespace SyncDesk.DataAccess
                                 else
                                 {
                                     details.FileName = edNav.GetAttribute("name", edNav.NamespaceURI);
-                                    details.FilePath = taskFolderPath + @"\Files\" + edRelPath;
+                                    details.FilePath = taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath;
                                     details.FileHash = edNav.GetAttribute("Hash", edNav.NamespaceURI);
                                     toDeleteFilesED.Add(details);
                                 }
@@ -826,13 +826,13 @@ namespace SyncDesk.DataAccess
                     }
                     else
                     {
-                        DirectoryInfo edDir = new DirectoryInfo(taskFolderPath + @"\Files\" + edRelPath);
+                        DirectoryInfo edDir = new DirectoryInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath);
 
                         if (compIterator.Count == 0)
                         {
-                            folderSystem.CopyDirectory(taskFolderPath + @"\Files\" + edRelPath, mainFolderLocation + @"\" + edRelPath);
+                            folderSystem.CopyDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath, mainFolderLocation + Path.DirectorySeparatorChar + edRelPath);
                             // The parent folder is relPath with "\<folder name>" removed.
-                            handler.AddFolder(relPath.Replace("\\" + edDir.Name, ""), edDir, MetaDataType.Computer);
+                            handler.AddFolder(relPath.Replace(Path.DirectorySeparatorChar + edDir.Name, ""), edDir, MetaDataType.Computer);
                             handler.ModifyNode(relPath, "StringCompUpdated", compUpdated, false, MetaDataType.ExternalDrive);
                         }
                         else
@@ -848,7 +848,7 @@ namespace SyncDesk.DataAccess
                             }
                             else
                             {
-                                folderSystem.DeleteDirectory(taskFolderPath + @"\Files\" + edRelPath);
+                                folderSystem.DeleteDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + edRelPath);
                                 foldersToRemove.Add(relPath);
                             }
                         }
@@ -888,13 +888,13 @@ namespace SyncDesk.DataAccess
                 // p is the folder's metadata path, for example "Docs\sub", or the full path when
                 // dirPath is null.
                 if (dirPath != null)
-                    p = dir.FullName.Replace(dirPath + "\\", "");
+                    p = dir.FullName.Replace(dirPath + Path.DirectorySeparatorChar, "");
                 else
                     p = dir.FullName;
 
                 // This trims a trailing backslash left by a drive root. For example, "E:\" becomes
                 // "E:".
-                if (p[p.Length - 1] == '\\')
+                if (p[p.Length - 1] == Path.DirectorySeparatorChar)
                     p = p.Substring(0, p.Length - 1);
 
                 XPathNodeIterator nodeIterator = handler.GetNodeDetails(p, MetaDataType.ExternalDrive, false);
@@ -908,19 +908,19 @@ namespace SyncDesk.DataAccess
                     {
                         // The target is the path under Files, with the top folder name dropped.
                         // For example, "Docs\sub" becomes "sub".
-                        folderSystem.CopyDirectory(dir.FullName, taskFolderPath + "\\Files\\" + p.Substring(p.IndexOf(@"\") + 1));
+                        folderSystem.CopyDirectory(dir.FullName, taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + p.Substring(p.IndexOf(Path.DirectorySeparatorChar) + 1));
 
                         if (dirPath != null)
                         {
-                            handler.AddFolder(dir.Parent.FullName.Replace(dirPath + "\\", ""), dir, MetaDataType.ExternalDrive);
-                            handler.AddFolder(dir.Parent.FullName.Replace(dirPath + "\\", ""), dir, MetaDataType.Computer);
+                            handler.AddFolder(dir.Parent.FullName.Replace(dirPath + Path.DirectorySeparatorChar, ""), dir, MetaDataType.ExternalDrive);
+                            handler.AddFolder(dir.Parent.FullName.Replace(dirPath + Path.DirectorySeparatorChar, ""), dir, MetaDataType.Computer);
                         }
                         else
                         {
                             string tempDirPath;
 
-                            if (dir.Parent.FullName.Substring(0, dir.Parent.FullName.IndexOf(@"\") + 1).CompareTo(dir.Parent.FullName) == 0)
-                                tempDirPath = dir.Parent.FullName.Substring(0, dir.Parent.FullName.IndexOf(@"\"));
+                            if (dir.Parent.FullName.Substring(0, dir.Parent.FullName.IndexOf(Path.DirectorySeparatorChar) + 1).CompareTo(dir.Parent.FullName) == 0)
+                                tempDirPath = dir.Parent.FullName.Substring(0, dir.Parent.FullName.IndexOf(Path.DirectorySeparatorChar));
                             else
                                 tempDirPath = dir.Parent.FullName;
 
@@ -1000,7 +1000,7 @@ namespace SyncDesk.DataAccess
 
                             // The ED knows the file but this computer has no record, so the file
                             // was created on both sides: New_New.
-                            XPathNodeIterator compIterator = handler.GetNodeDetails(p + "\\" + file.Name, MetaDataType.Computer, true);
+                            XPathNodeIterator compIterator = handler.GetNodeDetails(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
                             if (compIterator.Count == 0)
                             {
                                 SyncConflict conf = new SyncConflict();
@@ -1021,7 +1021,7 @@ namespace SyncDesk.DataAccess
                                 if (!isModified2)
                                 {
 
-                                    compIterator = handler.GetNodeDetails(p + "\\" + file.Name, MetaDataType.Computer, true);
+                                    compIterator = handler.GetNodeDetails(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
                                     XPathNavigator compNav = compIterator.Current.Clone();
 
                                     // If the local file still matches this computer's record, only
@@ -1031,9 +1031,9 @@ namespace SyncDesk.DataAccess
 
                                     if (isModified1)
                                     {
-                                        fileSystem.CopyFile(taskFolderPath + @"\Files\", (p + @"\" + (file.Name)).Substring((p + @"\" + (file.Name)).IndexOf(@"\") + 1), mainFolderLocation + @"\");
-                                        handler.RemoveNode(p + @"\" + file.Name, MetaDataType.Computer, true);
-                                        string tempFilePath = taskFolderPath + @"\Files\" + (p + @"\" + (file.Name)).Substring((p + @"\" + (file.Name)).IndexOf(@"\") + 1);
+                                        fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar, (p + Path.DirectorySeparatorChar + (file.Name)).Substring((p + Path.DirectorySeparatorChar + (file.Name)).IndexOf(Path.DirectorySeparatorChar) + 1), mainFolderLocation + Path.DirectorySeparatorChar);
+                                        handler.RemoveNode(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
+                                        string tempFilePath = taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + (p + Path.DirectorySeparatorChar + (file.Name)).Substring((p + Path.DirectorySeparatorChar + (file.Name)).IndexOf(Path.DirectorySeparatorChar) + 1);
                                         FileInfo tempFile = new FileInfo(tempFilePath);
                                         handler.AddFile(p, tempFile, MetaDataType.Computer, String.Empty);
                                     }
@@ -1056,9 +1056,9 @@ namespace SyncDesk.DataAccess
                                         }
                                         else
                                         {
-                                            fileSystem.CopyFile(mainFolderLocation + @"\", (p + @"\" + (file.Name)).Substring((p + @"\" + (file.Name)).IndexOf(@"\") + 1), taskFolderPath + @"\Files\");
-                                            handler.RemoveNode(p + @"\" + file.Name, MetaDataType.Computer, true);
-                                            handler.RemoveNode(p + @"\" + file.Name, MetaDataType.ExternalDrive, true);
+                                            fileSystem.CopyFile(mainFolderLocation + Path.DirectorySeparatorChar, (p + Path.DirectorySeparatorChar + (file.Name)).Substring((p + Path.DirectorySeparatorChar + (file.Name)).IndexOf(Path.DirectorySeparatorChar) + 1), taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar);
+                                            handler.RemoveNode(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
+                                            handler.RemoveNode(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.ExternalDrive, true);
                                             handler.AddFile(p, file, MetaDataType.Computer, String.Empty);
                                             handler.AddFile(p, file, MetaDataType.ExternalDrive, String.Empty);
                                         }
@@ -1071,14 +1071,14 @@ namespace SyncDesk.DataAccess
                             // The ED has no record. With no computer record the file is new
                             // locally. With a computer record the file was deleted from the ED
                             // elsewhere.
-                            XPathNodeIterator compIterator = handler.GetNodeDetails(p + "\\" + file.Name, MetaDataType.Computer, true);
+                            XPathNodeIterator compIterator = handler.GetNodeDetails(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
                             if (compIterator.Count == 0)
                             {
                                 // The same size limit as in EDM_DataToDir applies: larger files
                                 // are queued for rename matching.
                                 if (file.Length < 99999999)
                                 {
-                                    fileSystem.CopyFile(mainFolderLocation + @"\", (p + @"\" + (file.Name)).Substring((p + @"\" + (file.Name)).IndexOf(@"\") + 1), taskFolderPath + @"\Files\");
+                                    fileSystem.CopyFile(mainFolderLocation + Path.DirectorySeparatorChar, (p + Path.DirectorySeparatorChar + (file.Name)).Substring((p + Path.DirectorySeparatorChar + (file.Name)).IndexOf(Path.DirectorySeparatorChar) + 1), taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar);
                                     handler.AddFile(p, file, MetaDataType.Computer, String.Empty);
                                     handler.AddFile(p, file, MetaDataType.ExternalDrive, String.Empty);
                                 }
@@ -1107,7 +1107,7 @@ namespace SyncDesk.DataAccess
                                     if (file.Length < 99999999)
                                     {
                                         fileSystem.DeleteFileToRecycleBin(file.FullName);
-                                        handler.RemoveNode(p + @"\" + file.Name, MetaDataType.Computer, true);
+                                        handler.RemoveNode(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
                                     }
                                     else
                                     {
@@ -1148,7 +1148,7 @@ namespace SyncDesk.DataAccess
             // A full sync runs first, and then the whole computer folder is copied into Files.
             ExecuteSync();
             DirectoryInfo sourceDir = new DirectoryInfo(folderPath);
-            DirectoryInfo tempDir = new DirectoryInfo(taskFolderPath + "\\Files");
+            DirectoryInfo tempDir = new DirectoryInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files");
             folderSystem.CopyCompleteDirectory(sourceDir, tempDir, false);
         }
 
@@ -1160,9 +1160,9 @@ namespace SyncDesk.DataAccess
         {
             // Files is created before the copy, and the metadata is written after the copy so that
             // it describes the copied tree.
-            Directory.CreateDirectory(taskFolderPath + "\\Files");
+            Directory.CreateDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files");
             DirectoryInfo sourceDir = new DirectoryInfo(folderPath);
-            DirectoryInfo tempDir = new DirectoryInfo(taskFolderPath + "\\Files");
+            DirectoryInfo tempDir = new DirectoryInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files");
             folderSystem.CopyCompleteDirectory(sourceDir, tempDir, true);
 
             DAOCreateXML xmlWriter = new DAOCreateXML();
@@ -1178,7 +1178,7 @@ namespace SyncDesk.DataAccess
         {
             // This is per computer: only this computer's "<computerID>.xml" is checked.
             // IsFirstSyncDone checks the task-wide ED.xml.
-            if (File.Exists(taskFolderPath + @"\" + computerID.ToString() + ".xml"))
+            if (File.Exists(taskFolderPath + Path.DirectorySeparatorChar + computerID.ToString() + ".xml"))
             {
                 return false;
             }
@@ -1194,7 +1194,7 @@ namespace SyncDesk.DataAccess
         /// <returns>True if the first sync has proceded, false if not</returns>
         public static bool IsFirstSyncDone(int taskId)
         {
-            if (File.Exists(Utilities.CurrentDirectory() + @"\Tasks\" + taskId + @"\ED.xml"))
+            if (File.Exists(Utilities.CurrentDirectory() + Path.DirectorySeparatorChar + "Tasks" + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + "ED.xml"))
             {
                 return true;
             }
@@ -1307,33 +1307,33 @@ namespace SyncDesk.DataAccess
             {
                 FileInfo file = new FileInfo(syncConflicts.Path);
 
-                string dirRelPath = dirPath != null ? file.Directory.FullName.Replace(dirPath + "\\", "") : file.Directory.FullName;
+                string dirRelPath = dirPath != null ? file.Directory.FullName.Replace(dirPath + Path.DirectorySeparatorChar, "") : file.Directory.FullName;
 
                 if (type == ConflictResolveType.UseComputerInstance)
                 {
                     // Taking the computer side starts by dropping the ED record, which each branch
                     // then rebuilds or leaves removed.
-                    handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.ExternalDrive, true);
+                    handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.ExternalDrive, true);
 
                     if (syncConflicts.Conflict == ConflictType.Rename_Rename)
                     {
                         handler.AddComputerInRenameList(syncConflicts.Rename, computerID);
 
                         //Renames the file to the renamed name of Computer
-                        string edConflictedFile = taskFolderPath + "\\Files\\" + syncConflicts.Path.Replace(folderPath + "\\", "");
-                        edConflictedFile = edConflictedFile.Substring(0, edConflictedFile.LastIndexOf("\\"));
-                        edConflictedFile += @"\" + syncConflicts.EDName;
+                        string edConflictedFile = taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, "");
+                        edConflictedFile = edConflictedFile.Substring(0, edConflictedFile.LastIndexOf(Path.DirectorySeparatorChar));
+                        edConflictedFile += Path.DirectorySeparatorChar + syncConflicts.EDName;
                         fileSystem.RenameFile(edConflictedFile, syncConflicts.ComputerName);
                         handler.AddFile(dirRelPath, file, MetaDataType.Computer, syncConflicts.Rename.Hash);
                         handler.AddFile(dirRelPath, file, MetaDataType.ExternalDrive, syncConflicts.Rename.Hash);
 
                         //Deletes the file in ED with its old name from the metadata
-                        string edDelFilePath = dirRelPath + @"\" + syncConflicts.EDName;
+                        string edDelFilePath = dirRelPath + Path.DirectorySeparatorChar + syncConflicts.EDName;
                         handler.RemoveNode(edDelFilePath, MetaDataType.ExternalDrive, true);
 
 
                         //Deletes the file in Computer with its old name from the metadata
-                        string compDelFilePath = folderPath.Replace(dirPath + "\\", "") + syncConflicts.Rename.FromFilePath;
+                        string compDelFilePath = folderPath.Replace(dirPath + Path.DirectorySeparatorChar, "") + syncConflicts.Rename.FromFilePath;
                         handler.RemoveNode(compDelFilePath, MetaDataType.Computer, true);
 
                         RenameInfo rename = syncConflicts.Rename;
@@ -1353,10 +1353,10 @@ namespace SyncDesk.DataAccess
                         // FromFilePath drops the top folder name from dirRelPath and keeps the
                         // leading backslash. For example, "Docs\sub" with old name "b.txt" gives
                         // "\sub\b.txt". A file directly in the top folder gives "\b.txt".
-                        if (dirRelPath.IndexOf(@"\") >= 0)
-                            rename.FromFilePath = dirRelPath.Replace(dirRelPath.Substring(0, dirRelPath.IndexOf(@"\")), "") + @"\" + temp;
+                        if (dirRelPath.IndexOf(Path.DirectorySeparatorChar) >= 0)
+                            rename.FromFilePath = dirRelPath.Replace(dirRelPath.Substring(0, dirRelPath.IndexOf(Path.DirectorySeparatorChar)), "") + Path.DirectorySeparatorChar + temp;
                         else
-                            rename.FromFilePath = @"\" + temp;
+                            rename.FromFilePath = Path.DirectorySeparatorChar + temp;
 
 
 
@@ -1378,19 +1378,19 @@ namespace SyncDesk.DataAccess
                     {
                         // The computer deletion wins, so the ED copy and this computer's record
                         // are removed.
-                        fileSystem.DeleteFile(taskFolderPath + "\\Files\\" + syncConflicts.Path.Replace(folderPath + "\\", ""));
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.Computer, true);
+                        fileSystem.DeleteFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
                     }
                     else
                     {
                         // The computer copy overwrites the ED copy, and both records are rebuilt
                         // from the local file.
-                        fileSystem.CopyFile(folderPath, @"\" + syncConflicts.Path.Replace(folderPath + "\\", ""), taskFolderPath + "\\Files");
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.ExternalDrive, true);
+                        fileSystem.CopyFile(folderPath, Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, ""), taskFolderPath + Path.DirectorySeparatorChar + "Files");
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.ExternalDrive, true);
 
                         handler.AddFile(dirRelPath, file, MetaDataType.ExternalDrive, String.Empty);
 
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.Computer, true);
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
 
                         handler.AddFile(dirRelPath, file, MetaDataType.Computer, String.Empty);
                     }
@@ -1398,7 +1398,7 @@ namespace SyncDesk.DataAccess
                 else
                 {
                     // Taking the ED side starts by dropping the computer record.
-                    handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.Computer, true);
+                    handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
 
                     if (syncConflicts.Conflict == ConflictType.Rename_Rename)
                     {
@@ -1408,12 +1408,12 @@ namespace SyncDesk.DataAccess
                         // original source path is removed.
                         fileSystem.RenameFile(syncConflicts.Path, syncConflicts.EDName);
                         string p = syncConflicts.Path;
-                        int index = syncConflicts.Path.LastIndexOf('\\');
+                        int index = syncConflicts.Path.LastIndexOf(Path.DirectorySeparatorChar);
                         p = p.Substring(0, index);
-                        p += @"\" + syncConflicts.EDName;
+                        p += Path.DirectorySeparatorChar + syncConflicts.EDName;
                         FileInfo renamedFile = new FileInfo(p);
 
-                        string computerMasterPath = folderPath.Replace(dirPath + "\\", "") + syncConflicts.Rename.FromFilePath;
+                        string computerMasterPath = folderPath.Replace(dirPath + Path.DirectorySeparatorChar, "") + syncConflicts.Rename.FromFilePath;
 
                         handler.AddFile(dirRelPath, renamedFile, MetaDataType.Computer, syncConflicts.Rename.Hash);
                         handler.RemoveNode(computerMasterPath, MetaDataType.Computer, true);
@@ -1422,19 +1422,19 @@ namespace SyncDesk.DataAccess
                     {
                         // The ED deletion wins: the local file goes to the recycle bin and the ED
                         // record is removed.
-                        fileSystem.DeleteFileToRecycleBin(folderPath + "\\" + syncConflicts.Path.Replace(folderPath + "\\", ""));
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.ExternalDrive, true);
+                        fileSystem.DeleteFileToRecycleBin(folderPath + Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.ExternalDrive, true);
                     }
                     else
                     {
-                        fileSystem.CopyFile(taskFolderPath + "\\Files", @"\" + syncConflicts.Path.Replace(folderPath + "\\", ""), folderPath);
+                        fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "Files", Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, ""), folderPath);
                         // Both records are built from the ED copy's attributes.
-                        file = new FileInfo(taskFolderPath + "\\Files\\" + syncConflicts.Path.Replace(folderPath + "\\", ""));
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.Computer, true);
+                        file = new FileInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar + syncConflicts.Path.Replace(folderPath + Path.DirectorySeparatorChar, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
 
                         handler.AddFile(dirRelPath, file, MetaDataType.Computer, String.Empty);
 
-                        handler.RemoveNode(dirRelPath + "\\" + file.Name, MetaDataType.ExternalDrive, true);
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + file.Name, MetaDataType.ExternalDrive, true);
 
                         handler.AddFile(dirRelPath, file, MetaDataType.ExternalDrive, String.Empty);
                     }
@@ -1446,43 +1446,43 @@ namespace SyncDesk.DataAccess
                 string path = dir.FullName;
 
                 // This is the parent of the folder relative to dirPath, for example "Docs\sub".
-                string dirRelPath = dirPath != null ? dir.Parent.FullName.Replace(dirPath + "\\", "") : dir.Parent.FullName;
+                string dirRelPath = dirPath != null ? dir.Parent.FullName.Replace(dirPath + Path.DirectorySeparatorChar, "") : dir.Parent.FullName;
                 if (type == ConflictResolveType.UseComputerInstance)
                 {
-                    handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.ExternalDrive, false);
+                    handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.ExternalDrive, false);
 
                     if (syncConflicts.Conflict == ConflictType.Deleted_Modified)
                     {
                         // The ED deletion was kept, so the local folder goes to the recycle bin.
                         folderSystem.DeleteDirectoryToRecycleBin(path);
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.Computer, false);
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.Computer, false);
                     }
                     else
                     {
-                        folderSystem.CopyDirectory(path, taskFolderPath + "\\Files" + path.Replace(folderPath, ""));
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.ExternalDrive, false);
+                        folderSystem.CopyDirectory(path, taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.ExternalDrive, false);
                         handler.AddFolder(dirRelPath, dir, MetaDataType.ExternalDrive);
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.Computer, false);
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.Computer, false);
                         handler.AddFolder(dirRelPath, dir, MetaDataType.Computer);
                     }
                 }
                 else
                 {
-                    handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.Computer, false);
+                    handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.Computer, false);
 
                     if (syncConflicts.Conflict == ConflictType.Modified_Deleted)
                     {
                         // The ED deletion is kept, so the ED folder is deleted outright.
-                        folderSystem.DeleteDirectory(taskFolderPath + "\\Files" + path.Replace(folderPath, ""));
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.ExternalDrive, false);
+                        folderSystem.DeleteDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.ExternalDrive, false);
                     }
                     else
                     {
-                        folderSystem.CopyDirectory(taskFolderPath + "\\Files" + path.Replace(folderPath, ""), path);
-                        dir = new DirectoryInfo(taskFolderPath + "\\Files" + path.Replace(folderPath, ""));
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.Computer, false);
+                        folderSystem.CopyDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""), path);
+                        dir = new DirectoryInfo(taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""));
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.Computer, false);
                         handler.AddFolder(dirRelPath, dir, MetaDataType.Computer);
-                        handler.RemoveNode(dirRelPath + "\\" + dir.Name, MetaDataType.ExternalDrive, false);
+                        handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.ExternalDrive, false);
                         handler.AddFolder(dirRelPath, dir, MetaDataType.ExternalDrive);
                     }
                 }

@@ -228,7 +228,7 @@ namespace SyncDesk.DataAccess
             }
 
             // avoid that slash doubles at the end of path
-            if (folderPath.Length >= 1 && folderPath[folderPath.Length - 1].CompareTo('\\') == 0)
+            if (folderPath.Length >= 1 && folderPath[folderPath.Length - 1].CompareTo(Path.DirectorySeparatorChar) == 0)
                 folderPath = folderPath.Substring(0, folderPath.Length - 1);
 
             // Only one trailing backslash is trimmed. An empty folderPath makes the result start
@@ -240,7 +240,7 @@ namespace SyncDesk.DataAccess
 
             // create string with slash and the values of the stack
             while (auxStack.Count > 0)
-                output += "\\" + Utilities.FilterOutXMLString(auxStack.Pop());
+                output += Path.DirectorySeparatorChar + Utilities.FilterOutXMLString(auxStack.Pop());
 
             return output;
         }
@@ -325,7 +325,7 @@ namespace SyncDesk.DataAccess
             {
                 int slashIndex;
 
-                slashIndex = query.IndexOf('\\', start);
+                slashIndex = query.IndexOf(Path.DirectorySeparatorChar, start);
 
                 if (slashIndex < 0) // add the latest and leave the loop
                 {

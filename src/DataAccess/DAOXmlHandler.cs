@@ -25,7 +25,7 @@ namespace SyncDesk.DataAccess
             computerID = computerId;
             // For task 3 this gives "<current directory>\Tasks\3\". The trailing backslash lets
             // file names be appended directly.
-            taskFolder = string.Format("{0}\\Tasks\\{1}\\", Utilities.CurrentDirectory(), taskId);
+            taskFolder = string.Format("{0}" + Path.DirectorySeparatorChar + "Tasks" + Path.DirectorySeparatorChar + "{1}" + Path.DirectorySeparatorChar, Utilities.CurrentDirectory(), taskId);
             XmlComputer = new DAOXml(taskFolder + computerID + ".xml");
             XmlED = new DAOXml(taskFolder + "ED.xml");
             XmlRenameList = new DAOXml(taskFolder + "Rename.xml");
@@ -228,7 +228,7 @@ namespace SyncDesk.DataAccess
         public static void RemoveComputerXml(int computerId, int taskId)
         {
             // Does nothing when the file is absent.
-            string compXMLPath = Utilities.CurrentDirectory() + "\\Tasks\\" + taskId + "\\" + computerId + ".xml";
+            string compXMLPath = Utilities.CurrentDirectory() + Path.DirectorySeparatorChar + "Tasks" + Path.DirectorySeparatorChar + taskId + Path.DirectorySeparatorChar + computerId + ".xml";
             if (File.Exists(compXMLPath))
                 File.Delete(compXMLPath);
         }
@@ -240,7 +240,7 @@ namespace SyncDesk.DataAccess
         public static void RemoveTaskXmls(int taskId)
         {
             // Unlike the constructor's path, this has no trailing backslash.
-            string taskfolderPath = Utilities.CurrentDirectory()+ "\\Tasks\\" + taskId;
+            string taskfolderPath = Utilities.CurrentDirectory()+ Path.DirectorySeparatorChar + "Tasks" + Path.DirectorySeparatorChar + taskId;
             DAOFolderSystem folderSystem = new DAOFolderSystem();
             folderSystem.DeleteDirectory(taskfolderPath);
         }

@@ -527,7 +527,6 @@ namespace SyncDesk.Forms
             datagrid.Columns[DELETE_COLUMN].Resizable = DataGridViewTriState.False;
 
             // set column widths and resizing 
-            datagrid.Columns[NAME_COLUMN].ReadOnly = true;
             datagrid.Columns[NAME_COLUMN].FillWeight = 150;
             datagrid.Columns[NAME_COLUMN].Resizable = DataGridViewTriState.False;
 
@@ -547,25 +546,27 @@ namespace SyncDesk.Forms
             {
                 int rowIndex = datagrid.Rows.Add();
 
-                DataGridViewCheckBoxCell chkBox = new DataGridViewCheckBoxCell();
+                // The row's own cells are set up in place: Mono's cell indexer inserts a cell
+                // rather than replacing it.
+                DataGridViewCheckBoxCell chkBox = (DataGridViewCheckBoxCell) datagrid.Rows[rowIndex].Cells[DELETE_COLUMN];
                 // The checkbox's TrueValue is the computer ID. Delete reads the ID back from
                 // TrueValue, not from the cell value.
                 chkBox.TrueValue = computer.ComputerID;
-                datagrid.Rows[rowIndex].Cells[DELETE_COLUMN] = chkBox;
 
                 datagrid.Rows[rowIndex].Cells[NAME_COLUMN].Value = computer.ComputerName;
+                // Read-only per cell, not per column, so that Rename can open this one cell:
+                // under Mono a read-only column keeps all its cells read-only.
+                datagrid.Rows[rowIndex].Cells[NAME_COLUMN].ReadOnly = true;
 
-                DataGridViewButtonCell renameBtn = new DataGridViewButtonCell();
+                DataGridViewButtonCell renameBtn = (DataGridViewButtonCell) datagrid.Rows[rowIndex].Cells[RENAME_COLUMN];
                 // The ID is stored as a string because the click handler parses it back with
                 // Int32.Parse.
                 renameBtn.Tag = computer.ComputerID.ToString();
                 renameBtn.Value = RENAME;
-                datagrid.Rows[rowIndex].Cells[RENAME_COLUMN] = renameBtn;
 
-                DataGridViewButtonCell setPriorityBtn = new DataGridViewButtonCell();
+                DataGridViewButtonCell setPriorityBtn = (DataGridViewButtonCell) datagrid.Rows[rowIndex].Cells[PRIORITY_COLUMN];
                 setPriorityBtn.Tag = computer.ComputerID.ToString();
                 setPriorityBtn.Value = PRIORITY;
-                datagrid.Rows[rowIndex].Cells[PRIORITY_COLUMN] = setPriorityBtn;
 
                 // set row heights and resizing 
                 datagrid.Rows[rowIndex].Resizable = DataGridViewTriState.False;

@@ -18,7 +18,6 @@ namespace SyncDesk.Forms
 
         private PictureBox imgMessage;
         private Label lblMessage;
-        private FlowLayoutPanel pnlButtons;
 
         #endregion
 
@@ -26,6 +25,7 @@ namespace SyncDesk.Forms
         /// Caption of the button that closed the box.
         /// </summary>
         private string result = "";
+        private int buttonCount = 0;
 
         #region Initialization
 
@@ -51,6 +51,12 @@ namespace SyncDesk.Forms
                     AddButton("OK");
                     break;
             }
+
+            // The box grows with the message; the buttons stand below it on the right.
+            int bottom = Math.Max(lblMessage.Bottom, imgMessage.Bottom) + 15;
+            ClientSize = new Size(Math.Max(lblMessage.Right + 20, 360), bottom + 40);
+            for (int i = 0; i < buttonCount; i++)
+                Controls[Controls.Count - buttonCount + i].Location = new Point(ClientSize.Width - 95 * (i + 1), bottom);
         }
 
         /// <summary>
@@ -60,7 +66,6 @@ namespace SyncDesk.Forms
         {
             this.imgMessage = new PictureBox();
             this.lblMessage = new Label();
-            this.pnlButtons = new FlowLayoutPanel();
             this.SuspendLayout();
             // 
             // imgMessage
@@ -79,27 +84,14 @@ namespace SyncDesk.Forms
             this.lblMessage.MinimumSize = new Size(250, 48);
             this.lblMessage.Name = "lblMessage";
             // 
-            // pnlButtons
-            // 
-            this.pnlButtons.AutoSize = true;
-            this.pnlButtons.Dock = DockStyle.Bottom;
-            this.pnlButtons.FlowDirection = FlowDirection.RightToLeft;
-            this.pnlButtons.Name = "pnlButtons";
-            this.pnlButtons.Padding = new Padding(10);
-            // 
             // FormCustomMessageBox
             // 
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.BackColor = Color.White;
             this.ControlBox = false;
             this.Controls.Add(this.imgMessage);
             this.Controls.Add(this.lblMessage);
-            this.Controls.Add(this.pnlButtons);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Name = "FormCustomMessageBox";
-            this.Padding = new Padding(0, 0, 15, 0);
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.TopMost = true;
@@ -133,7 +125,8 @@ namespace SyncDesk.Forms
                 result = caption;
                 Close();
             };
-            pnlButtons.Controls.Add(button);
+            Controls.Add(button);
+            buttonCount++;
             AcceptButton = button;
         }
 
