@@ -95,6 +95,9 @@ namespace SyncDesk.Forms
             // 
             // columnStatus
             // 
+            // The status cell writes its text in the selection colour, so that stays readable.
+            this.columnStatus.DefaultCellStyle.SelectionBackColor = Color.White;
+            this.columnStatus.DefaultCellStyle.SelectionForeColor = Color.Black;
             this.columnStatus.HeaderText = "Status";
             this.columnStatus.Name = "columnStatus";
             this.columnStatus.FillWeight = 45;
@@ -313,7 +316,12 @@ namespace SyncDesk.Forms
         private void SetStatus(DataGridViewRow row, SyncStatus status)
         {
             if (!IsDisposed)
-                Invoke(new MethodInvoker(delegate { row.Cells[STATUS_COLUMN].Value = status; }));
+                Invoke(new MethodInvoker(delegate
+                {
+                    row.Cells[STATUS_COLUMN].Value = status;
+                    // Mono does not repaint a cell whose value is set in code.
+                    dataTasks.InvalidateCell(row.Cells[STATUS_COLUMN]);
+                }));
         }
 
         private void ShowMessage(string message)
