@@ -256,8 +256,10 @@ namespace SyncDesk.Forms
                 return;
             }
 
-            // This computer was added to the task from the Tasks screen and has no folder yet.
-            if (string.IsNullOrEmpty(SyncDeskProgram.Facade.GetComputerTaskFolder(task.TaskID)) && !ChooseFolder(task))
+            // This computer was added to the task from the Tasks screen and has no folder yet. The
+            // folder is asked for on the UI thread: under Mono a dialog that scrolls hangs off it.
+            if (string.IsNullOrEmpty(SyncDeskProgram.Facade.GetComputerTaskFolder(task.TaskID)) &&
+                !(bool)Invoke(new Func<bool>(delegate { return ChooseFolder(task); })))
                 return;
 
             try
@@ -285,7 +287,7 @@ namespace SyncDesk.Forms
             FolderBrowserDialog folderBrowser = new FolderBrowserDialog();
             folderBrowser.Description = "Task '" + task.TaskName + "' has no folder on this computer yet. Choose an empty folder for it, or Cancel to skip it.";
 
-            while (folderBrowser.ShowDialog() == DialogResult.OK)
+            while (folderBrowser.ShowDialog(this) == DialogResult.OK)
             {
                 try
                 {
