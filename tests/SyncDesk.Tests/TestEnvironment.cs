@@ -35,16 +35,19 @@ namespace SyncDesk.Tests
             get { return Path.Combine(Utilities.CurrentDirectory(), "Tasks"); }
         }
 
+        private static readonly string TEMP_FOLDER = Path.Combine(Path.GetTempPath(), "SyncDeskTests");
+
         /// <summary>
-        /// Empties the database and the Tasks folder; this is computer A again.
+        /// Empties the database, the Tasks folder and the tests' folders; this is computer A again.
         /// </summary>
         public static void Reset()
         {
             var conn = DBConnection.GetOpenConnection();
             DBConnection.ExecuteNonQuery(conn, "DELETE FROM ComputerTask; DELETE FROM Task; DELETE FROM Computer");
             DBConnection.CloseConnection(conn);
-            if (Directory.Exists(TasksFolder))
-                Directory.Delete(TasksFolder, true);
+            foreach (string folder in new[] { TasksFolder, TEMP_FOLDER })
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             UseComputer(COMPUTER_A);
         }
 
@@ -74,7 +77,7 @@ namespace SyncDesk.Tests
         /// </summary>
         public static string NewFolder(string name)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "SyncDeskTests", Guid.NewGuid().ToString("N"), name);
+            string folder = Path.Combine(TEMP_FOLDER, Guid.NewGuid().ToString("N"), name);
             Directory.CreateDirectory(folder);
             return folder;
         }
