@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using SyncDesk.Forms;
 using Xunit;
@@ -25,6 +26,23 @@ namespace SyncDesk.Tests
                 Assert.NotNull(form.BackgroundImage);
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// The start and every confirmation compare the caption that ShowBox gives back.
+        /// </summary>
+        [Theory]
+        [InlineData(FormCustomMessageBox.Msgbutton.YesNo, "No")]
+        [InlineData(FormCustomMessageBox.Msgbutton.ABORTRETRY, "Retry")]
+        public void TheMessageBoxGivesTheCaptionOfTheButtonPressed(FormCustomMessageBox.Msgbutton buttons, string pressed)
+        {
+            string answer = null;
+            Thread thread = new Thread(() => answer = FormCustomMessageBox.ShowBox("Continue?", " Question", FormCustomMessageBox.MsgImage.Question, buttons));
+            thread.Start();
+
+            Assert.Equal("Continue?", AnswerMessageBox(pressed));
+            thread.Join();
+            Assert.Equal(pressed, answer);
         }
     }
 }
