@@ -49,13 +49,6 @@ namespace SyncDesk.Tests
             return App.SyncTask(taskId);
         }
 
-        private static string[] Tree(string folder)
-        {
-            return Directory.GetFileSystemEntries(folder, "*", SearchOption.AllDirectories)
-                .Select(p => p.Substring(folder.Length) + (File.Exists(p) ? "=" + File.ReadAllText(p) : ""))
-                .OrderBy(p => p).ToArray();
-        }
-
         private static void Touch(string path, string content)
         {
             File.WriteAllText(path, content);

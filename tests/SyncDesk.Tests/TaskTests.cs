@@ -30,12 +30,6 @@ namespace SyncDesk.Tests
             return tasks.Cast<TaskDetails>().Select(t => t.TaskName).ToArray();
         }
 
-        private static string[] Files(string folder)
-        {
-            return Directory.GetFileSystemEntries(folder, "*", SearchOption.AllDirectories)
-                .Select(p => p.Substring(folder.Length)).OrderBy(p => p).ToArray();
-        }
-
         [Fact]
         public void CreatingATaskCopiesTheFolderToTheDriveAndListsItOnce()
         {
@@ -45,7 +39,7 @@ namespace SyncDesk.Tests
             int taskId = CreateTask("Docs", folder, computerB);
 
             string taskFolder = Path.Combine(TasksFolder, taskId.ToString());
-            Assert.Equal(Files(folder), Files(Path.Combine(taskFolder, "Files")));
+            Assert.Equal(Tree(folder), Tree(Path.Combine(taskFolder, "Files")));
             Assert.True(File.Exists(Path.Combine(taskFolder, "ED.xml")));
             Assert.True(File.Exists(Path.Combine(taskFolder, computerA + ".xml")));
             Assert.True(File.Exists(Path.Combine(taskFolder, "Rename.xml")));

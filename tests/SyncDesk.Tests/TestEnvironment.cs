@@ -82,6 +82,16 @@ namespace SyncDesk.Tests
             return folder;
         }
 
+        /// <summary>
+        /// Every file and folder below the folder, relative to it, each file with its content.
+        /// </summary>
+        public static string[] Tree(string folder)
+        {
+            return Directory.GetFileSystemEntries(folder, "*", SearchOption.AllDirectories)
+                .Select(p => p.Substring(folder.Length) + (File.Exists(p) ? "=" + File.ReadAllText(p) : ""))
+                .OrderBy(p => p).ToArray();
+        }
+
         public static void WriteFile(string folder, string relativePath, string content)
         {
             string path = Path.Combine(folder, relativePath);
