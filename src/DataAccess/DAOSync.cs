@@ -1453,8 +1453,8 @@ namespace SyncDesk.DataAccess
 
                     if (syncConflicts.Conflict == ConflictType.Deleted_Modified)
                     {
-                        // The ED deletion was kept, so the local folder goes to the recycle bin.
-                        folderSystem.DeleteDirectoryToRecycleBin(path);
+                        // The computer deletion wins, so the ED folder is deleted outright.
+                        folderSystem.DeleteDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""));
                         handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.Computer, false);
                     }
                     else
@@ -1472,8 +1472,8 @@ namespace SyncDesk.DataAccess
 
                     if (syncConflicts.Conflict == ConflictType.Modified_Deleted)
                     {
-                        // The ED deletion is kept, so the ED folder is deleted outright.
-                        folderSystem.DeleteDirectory(taskFolderPath + Path.DirectorySeparatorChar + "Files" + path.Replace(folderPath, ""));
+                        // The ED deletion wins, so the local folder goes to the recycle bin.
+                        folderSystem.DeleteDirectoryToRecycleBin(path);
                         handler.RemoveNode(dirRelPath + Path.DirectorySeparatorChar + dir.Name, MetaDataType.ExternalDrive, false);
                     }
                     else

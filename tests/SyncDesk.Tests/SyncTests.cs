@@ -232,5 +232,21 @@ namespace SyncDesk.Tests
             Assert.False(File.Exists(Path.Combine(folderB, "a.txt")));
             Assert.Equal(Tree(folderA), Tree(folderB));
         }
+
+        [Fact]
+        public void TakingTheDeletionOfAFolderChangedHereDeletesIt()
+        {
+            Directory.Delete(Path.Combine(folderA, "sub"), true);
+            Assert.Empty(Sync(COMPUTER_A, taskId));
+            Directory.SetLastWriteTimeUtc(Path.Combine(folderB, "sub"), DateTime.UtcNow.AddMinutes(5));
+            SyncConflict conflict = (SyncConflict)Assert.Single(Sync(COMPUTER_B, taskId));
+            Assert.Equal(ConflictType.Modified_Deleted, conflict.Conflict);
+            Assert.False(conflict.IsFile);
+
+            App.ResolveConflict(conflict, ConflictResolveType.UseEDInstance);
+            Assert.False(Directory.Exists(Path.Combine(folderB, "sub")));
+            Assert.Empty(Sync(COMPUTER_B, taskId));
+            Assert.Equal(Tree(folderA), Tree(folderB));
+        }
     }
 }
