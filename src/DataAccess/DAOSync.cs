@@ -931,7 +931,8 @@ namespace SyncDesk.DataAccess
                     else
                     {
                         // The folder is unchanged since last recorded, so it goes to the recycle
-                        // bin. Clearing files and dirs stops the loops below from visiting it.
+                        // bin; else it is a conflict. It has no ED node either way, so clearing
+                        // files and dirs stops the loops below from visiting it.
                         if (CompareOldAndNewFolder(compIterator.Current.CreateNavigator(), dir))
                         {
                             folderSystem.DeleteDirectoryToRecycleBin(folderPath);
@@ -948,6 +949,9 @@ namespace SyncDesk.DataAccess
                             conf.TaskID = taskID;
                             conf.IsFile = false;
                             conflicts.Add(conf);
+
+                            files = null;
+                            dirs = null;
                         }
                     }
                 }

@@ -248,5 +248,26 @@ namespace SyncDesk.Tests
             Assert.Empty(Sync(COMPUTER_B, taskId));
             Assert.Equal(Tree(folderA), Tree(folderB));
         }
+
+        [Fact]
+        public void KeepingAFolderWithANewFileThatWasDeletedElsewhereBringsItBack()
+        {
+            Directory.Delete(Path.Combine(folderA, "sub"), true);
+            Assert.Empty(Sync(COMPUTER_A, taskId));
+            WriteFile(folderB, Path.Combine("sub", "new.txt"), "new on B");
+            Directory.SetLastWriteTimeUtc(Path.Combine(folderB, "sub"), DateTime.UtcNow.AddMinutes(5));
+            SyncConflict conflict = (SyncConflict)Assert.Single(Sync(COMPUTER_B, taskId));
+            Assert.Equal(ConflictType.Modified_Deleted, conflict.Conflict);
+            Assert.False(conflict.IsFile);
+            foreach (string kept in new[] { "b.txt", Path.Combine("deep", "c.txt"), "new.txt" })
+                Assert.True(File.Exists(Path.Combine(folderB, "sub", kept)));
+
+            App.ResolveConflict(conflict, ConflictResolveType.UseComputerInstance);
+            Assert.Empty(Sync(COMPUTER_B, taskId));
+            Assert.Empty(Sync(COMPUTER_A, taskId));
+            Assert.True(File.Exists(Path.Combine(folderA, "sub", "new.txt")));
+            Assert.True(File.Exists(Path.Combine(folderA, "sub", "deep", "c.txt")));
+            Assert.Equal(Tree(folderA), Tree(folderB));
+        }
     }
 }
