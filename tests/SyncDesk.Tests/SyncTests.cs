@@ -233,8 +233,11 @@ namespace SyncDesk.Tests
             Assert.Equal(Tree(folderA), Tree(folderB));
         }
 
-        [Fact]
-        public void TakingTheDeletionOfAFolderChangedHereDeletesIt()
+        /// <summary>
+        /// A deletes sub and synchronizes; then B, whose sub has a newer write time, gets the
+        /// folder conflict.
+        /// </summary>
+        private SyncConflict FolderDeletedOnOneComputerAndModifiedOnTheOther()
         {
             Directory.Delete(Path.Combine(folderA, "sub"), true);
             Assert.Empty(Sync(COMPUTER_A, taskId));
@@ -242,8 +245,13 @@ namespace SyncDesk.Tests
             SyncConflict conflict = (SyncConflict)Assert.Single(Sync(COMPUTER_B, taskId));
             Assert.Equal(ConflictType.Modified_Deleted, conflict.Conflict);
             Assert.False(conflict.IsFile);
+            return conflict;
+        }
 
-            App.ResolveConflict(conflict, ConflictResolveType.UseEDInstance);
+        [Fact]
+        public void TakingTheDeletionOfAFolderChangedHereDeletesIt()
+        {
+            App.ResolveConflict(FolderDeletedOnOneComputerAndModifiedOnTheOther(), ConflictResolveType.UseEDInstance);
             Assert.False(Directory.Exists(Path.Combine(folderB, "sub")));
             Assert.Empty(Sync(COMPUTER_B, taskId));
             Assert.Equal(Tree(folderA), Tree(folderB));
@@ -252,13 +260,8 @@ namespace SyncDesk.Tests
         [Fact]
         public void KeepingAFolderWithANewFileThatWasDeletedElsewhereBringsItBack()
         {
-            Directory.Delete(Path.Combine(folderA, "sub"), true);
-            Assert.Empty(Sync(COMPUTER_A, taskId));
             WriteFile(folderB, Path.Combine("sub", "new.txt"), "new on B");
-            Directory.SetLastWriteTimeUtc(Path.Combine(folderB, "sub"), DateTime.UtcNow.AddMinutes(5));
-            SyncConflict conflict = (SyncConflict)Assert.Single(Sync(COMPUTER_B, taskId));
-            Assert.Equal(ConflictType.Modified_Deleted, conflict.Conflict);
-            Assert.False(conflict.IsFile);
+            SyncConflict conflict = FolderDeletedOnOneComputerAndModifiedOnTheOther();
             foreach (string kept in new[] { "b.txt", Path.Combine("deep", "c.txt"), "new.txt" })
                 Assert.True(File.Exists(Path.Combine(folderB, "sub", kept)));
 
