@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using SyncDesk.Entities;
 using SyncDesk.DataAccess;
+using SyncDesk.Forms;
 
 namespace SyncDesk.BusinessLogic
 {
@@ -46,16 +47,21 @@ namespace SyncDesk.BusinessLogic
 			int newTaskID = (int)obj;
 			
 			// Save sync task
+			bool copied = false;
 			try{
 				// Runs on a background thread and expects a boxed int task ID. The finally block
 				// always clears the entry from SyncTasksHandler, even if registering the task
-				// throws, so it is never left listed as running.
+				// throws, so it is never left listed as running. Nothing above this thread catches,
+				// so an error is shown here and the finish message only follows a copy that ended.
 				SyncTasksHandler.AddTask(newTaskID);
 				BLSync blSync = new BLSync();
 				blSync.NewTaskRegistered(newTaskID);
+				copied = true;
+			}catch(Exception e){
+				FormCustomMessageBox.ShowBox(e.Message, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
 			}finally{
 				// Clear the sync task list
-				SyncTasksHandler.FinishedTask(newTaskID, true);
+				SyncTasksHandler.FinishedTask(newTaskID, copied);
 			}
 		}
 
@@ -145,12 +151,17 @@ namespace SyncDesk.BusinessLogic
 			// Get arguments
 			int newTaskID = (int)obj;
 
+			string message = "Files have been copied to external drive for task '{0}'";
 			try{
 				BLSync blSync = new BLSync();
 				blSync.NewComputerInTask(newTaskID);
+			}catch(Exception e){
+				// A null message finishes the task silently, after the error is shown.
+				message = null;
+				FormCustomMessageBox.ShowBox(e.Message, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
 			}finally{
 				// Clear the sync task list
-				SyncTasksHandler.FinishedTask(newTaskID, "Files have been copied to external drive for task '{0}'");
+				SyncTasksHandler.FinishedTask(newTaskID, message);
 			}
 		}
 

@@ -164,10 +164,9 @@ namespace SyncDesk.DataAccess
                         GetFormattedDateTime(directory.LastWriteTimeUtc),
                         ref xmlDoc));
 
-                    // Creation time is recorded in local time, unlike ModifiedTime.
                     xmlDirectory.Attributes.Append(
                         XmlAttribute("CreationTime", 
-                        GetFormattedDateTime(directory.CreationTime),
+                        GetFormattedDateTime(directory.CreationTimeUtc),
                         ref xmlDoc));
 
                     xmlDirectory.Attributes.Append(
@@ -229,7 +228,7 @@ namespace SyncDesk.DataAccess
             string strResult = "";
             string strHashData = "";
 
-            FileStream objFile;
+            FileStream objFile = null;
             MD5CryptoServiceProvider oMD5Hasher = new MD5CryptoServiceProvider();
             try
             {
@@ -245,6 +244,12 @@ namespace SyncDesk.DataAccess
             {
                 FormCustomMessageBox.ShowBox(ex.Message, " Error",
                       FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
+            }
+            finally
+            {
+                if (objFile != null)
+                    objFile.Close();
+                oMD5Hasher.Clear();
             }
             return (strResult);
         }

@@ -50,9 +50,9 @@ namespace SyncDesk.DataAccess
                         {
                             Directory.CreateDirectory(dfolder);
                             DirectoryInfo dinfofolder = new DirectoryInfo(dfolder);
-                            DirectoryInfo sinfofolder = new DirectoryInfo(sourceFolder);
-                            // The new directory gets the attributes of the sync root sourceFolder,
-                            // not of the matching source subfolder.
+                            // The new directory gets the attributes of the matching source
+                            // subfolder, the one that holds the file.
+                            DirectoryInfo sinfofolder = sFileinfo.Directory;
                             dinfofolder.Attributes = sinfofolder.Attributes;
                         }
 
@@ -90,6 +90,9 @@ namespace SyncDesk.DataAccess
                         }
                         catch (Exception e)
                         {
+                            // While the old file is still there, the temporary copy is dropped.
+                            if (File.Exists(dFile) && File.Exists(dfiletemp))
+                                File.Delete(dfiletemp);
                             // The error is rethrown as a plain Exception carrying only the
                             // message, so callers cannot tell the original exception type.
                             if (e is PathTooLongException)

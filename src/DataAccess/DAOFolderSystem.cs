@@ -21,7 +21,8 @@ namespace SyncDesk.DataAccess
                 Directory.CreateDirectory(realTargetPath);
             else
             {
-                // This call blocks, showing a message each time, until the folder can be removed.
+                // This call blocks, showing a message each time, until the folder is removed or
+                // Abort is chosen.
                 DeleteDirectoryToRecycleBin(realTargetPath); 
                 Directory.CreateDirectory(realTargetPath); 
             }
@@ -116,8 +117,8 @@ namespace SyncDesk.DataAccess
         /// <param name="folderPath">The target folder path</param>
         public void DeleteDirectoryToRecycleBin(string folderPath)
         {
-            // Any exception, not only a file in use, retries after OK. The caller stays blocked
-            // until the delete succeeds or the folder is gone.
+            // Any exception, not only a file in use, asks to retry. The caller stays blocked until
+            // the delete succeeds, the folder is gone, or Abort throws.
             while (true)//using to identify and continue with the sync process
             {
                 try
@@ -135,7 +136,9 @@ namespace SyncDesk.DataAccess
                 catch
                 {
                     string msg = "A file in " + folderPath + " is in use. Please Close it now to continue the Sync."; //System Generating a popup 
-                    FormCustomMessageBox.ShowBox(msg, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
+                    string ret = FormCustomMessageBox.ShowBox(msg, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.ABORTRETRY);
+                    if (ret.CompareTo("Abort") == 0)
+                        throw new Exception("The Sync Task was cancelled. Try again later.");
                 }
             }
         }
@@ -160,7 +163,9 @@ namespace SyncDesk.DataAccess
                 catch
                 {
                     string msg = "A file in " + folderPath + " is in use. Please Close it now to continue the Sync."; //System Generating a popup 
-                    FormCustomMessageBox.ShowBox(msg, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
+                    string ret = FormCustomMessageBox.ShowBox(msg, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.ABORTRETRY);
+                    if (ret.CompareTo("Abort") == 0)
+                        throw new Exception("The Sync Task was cancelled. Try again later.");
                 }
             }
         }

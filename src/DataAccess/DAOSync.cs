@@ -136,7 +136,7 @@ namespace SyncDesk.DataAccess
                     renameList.RemoveAt(i);
                 }
 
-                if (!IsRenameUpdated(rename))
+                if (IsRenameUpdated(rename))
                 {
                     handler.RemoveFileFromRenameList(rename);
                 }

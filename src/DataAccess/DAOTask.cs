@@ -276,9 +276,9 @@ namespace SyncDesk.DataAccess
 
         public bool TaskNameExists(string name, int taskId)
         {
-            // The task's own row is excluded, so keeping its current name is not a clash. This
-            // overload compares with = and not lower().
-            string sql = "SELECT {1} FROM {0} WHERE {1} = @name AND {2} != {3}";
+            // The task's own row is excluded, so keeping its current name is not a clash. Case is
+            // ignored as in the overload above.
+            string sql = "SELECT {1} FROM {0} WHERE lower({1}) = lower(@name) AND {2} != {3}";
             sql = string.Format(sql, TASK, TASK_NAME, TASK_ID, taskId);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
             SQLiteDataAdapter adapt = new SQLiteDataAdapter(sql, conn);

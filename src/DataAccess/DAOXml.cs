@@ -109,7 +109,7 @@ namespace SyncDesk.DataAccess
 
             // creates all attributes of folder
             directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("ModifiedTime", DAOCreateXML.GetFormattedDateTime(dirInfo.LastWriteTimeUtc), ref xmlDoc));
-            directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("CreationTime", DAOCreateXML.GetFormattedDateTime(dirInfo.CreationTime), ref xmlDoc));
+            directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("CreationTime", DAOCreateXML.GetFormattedDateTime(dirInfo.CreationTimeUtc), ref xmlDoc));
             directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("Hidden", (dirInfo.Attributes & FileAttributes.Hidden) != 0 ? "Y" : "N", ref xmlDoc));
             directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("System", (dirInfo.Attributes & FileAttributes.System) != 0 ? "Y" : "N", ref xmlDoc));
             directorioNuevo.Attributes.Append(DAOCreateXML.XmlAttribute("ReadOnly", (dirInfo.Attributes & FileAttributes.ReadOnly) != 0 ? "Y" : "N", ref xmlDoc));

@@ -43,6 +43,8 @@ namespace SyncDesk.Tests
             Assert.Empty(App.SyncTask(taskId));
         }
 
+        private const string COMPUTER_C = "0C0000000003";
+
         private static ArrayList Sync(string computer, int taskId)
         {
             UseComputer(computer);
@@ -114,6 +116,13 @@ namespace SyncDesk.Tests
             Assert.Empty(Sync(COMPUTER_B, taskId));
             Assert.Empty(Sync(COMPUTER_A, taskId));
             Assert.Equal("added on B", File.ReadAllText(Path.Combine(folderA, "sub", "from-b.txt")));
+
+            // A changed file's folder is made again on the drive with that folder's attributes.
+            new DirectoryInfo(Path.Combine(folderA, "sub", "deep")).Attributes = FileAttributes.ReadOnly;
+            Touch(Path.Combine(folderA, "sub", "deep", "c.txt"), "changed in a read-only folder");
+            Assert.Empty(Sync(COMPUTER_A, taskId));
+            Assert.Equal(FileAttributes.ReadOnly | FileAttributes.Directory,
+                new DirectoryInfo(Path.Combine(TasksFolder, taskId.ToString(), "Files", "sub", "deep")).Attributes);
         }
 
         [Fact]
@@ -153,13 +162,33 @@ namespace SyncDesk.Tests
             Assert.Empty(Sync(COMPUTER_B, taskId));
             Assert.Equal(100000000, new FileInfo(Path.Combine(folderB, "sub", "large.bin")).Length);
 
+            // A third computer joins, so the rename waits on the drive until all three have it.
+            App.RegisterComputer("C", "", false);
+            int computerC = ComputerId("C");
+            UseComputer(COMPUTER_A);
+            App.ModifyTask(new TaskDetails(taskId, "Docs"), new ArrayList { new ComputerTask(taskId, computerC, null) }, new ArrayList());
+            Assert.Equal("Files have been copied to external drive for task 'Docs'", AnswerMessageBox("OK"));
+            UseComputer(COMPUTER_C);
+            Assert.True(App.CompleteComputerRegistration(computerC, ""));
+            string folderC = NewFolder("Docs");
+            App.UpdateComputerTaskFolder(taskId, folderC);
+            Assert.Empty(App.SyncTask(taskId));
+
             File.Move(large, Path.Combine(folderA, "sub", "renamed.bin"));
+            string renameList = Path.Combine(TasksFolder, taskId.ToString(), "Rename.xml");
             Assert.Empty(Sync(COMPUTER_A, taskId));
             Assert.Empty(Sync(COMPUTER_B, taskId));
+            Assert.Contains("<RenamePair", File.ReadAllText(renameList));
+            Assert.Empty(Sync(COMPUTER_C, taskId));
+            Assert.Empty(Sync(COMPUTER_A, taskId));
+            Assert.DoesNotContain("<RenamePair", File.ReadAllText(renameList));
 
-            Assert.False(File.Exists(Path.Combine(folderB, "sub", "large.bin")));
-            Assert.Equal(100000000, new FileInfo(Path.Combine(folderB, "sub", "renamed.bin")).Length);
-            Assert.Equal(Tree(folderA), Tree(folderB));
+            foreach (string folder in new[] { folderB, folderC })
+            {
+                Assert.False(File.Exists(Path.Combine(folder, "sub", "large.bin")));
+                Assert.Equal(100000000, new FileInfo(Path.Combine(folder, "sub", "renamed.bin")).Length);
+                Assert.Equal(Tree(folderA), Tree(folder));
+            }
         }
 
         /// <summary>

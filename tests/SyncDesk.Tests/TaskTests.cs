@@ -62,6 +62,11 @@ namespace SyncDesk.Tests
             Assert.Throws<UniqueNameExistsException>(() => App.CreateTask(new TaskDetails(0, "docs"),
                 new ArrayList { new ComputerTask(0, computerA, NewFolder("Other")) }));
             Assert.Single(App.GetTaskList());
+
+            // With no folder on this computer the first copy fails: the error is shown, and the
+            // program goes on.
+            App.CreateTask(new TaskDetails(0, "Elsewhere"), new ArrayList { new ComputerTask(0, computerB, null) });
+            Assert.Equal("Cannot synchronize. Computer's folder path has not been defined yet", AnswerMessageBox("OK"));
         }
 
         [Fact]
@@ -86,6 +91,12 @@ namespace SyncDesk.Tests
             Assert.True(App.CompleteComputerRegistration(computerB, ""));
             Assert.False(App.IsComputerInTask(taskId));
             Assert.Throws<UnauthorizedUserException>(() => App.ModifyTask(new TaskDetails(taskId, "Mine"), new ArrayList(), new ArrayList()));
+
+            // Adding a computer while this computer's folder is gone shows the error, not the copy.
+            UseComputer(COMPUTER_A);
+            Directory.Delete(folder, true);
+            App.ModifyTask(new TaskDetails(taskId, "Papers"), new ArrayList { new ComputerTask(taskId, computerB, null) }, new ArrayList());
+            Assert.Contains(folder, AnswerMessageBox("OK"));
         }
 
         [Fact]
