@@ -177,7 +177,7 @@ namespace SyncDesk
             }
             catch 
             {
-                SingleInstanceMutex = new Mutex(false, "TickerMutex0");                
+                SingleInstanceMutex = new Mutex(true, "TickerMutex0");                
             }
         }
 

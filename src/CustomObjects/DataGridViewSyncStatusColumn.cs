@@ -109,9 +109,9 @@ namespace SyncDesk.CustomObjects
             else 
             {
                 //Paints the text of the sync status
-                graphics.DrawString(value.ToString(), cellStyle.Font, 
-                    new SolidBrush(cellStyle.SelectionForeColor),
-                    cellBounds.X + 2, cellBounds.Y + 4);
+                using (SolidBrush brush = new SolidBrush(cellStyle.SelectionForeColor))
+                    graphics.DrawString(value.ToString(), cellStyle.Font, brush,
+                        cellBounds.X + 2, cellBounds.Y + 4);
             }
         }
 

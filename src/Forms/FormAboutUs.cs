@@ -77,8 +77,8 @@ namespace SyncDesk.Forms
             // The two tab buttons overlap by 12 pixels (y 12–62 and 50–100), so the selected one
             // is brought to the front to draw over the other.
             btnAboutUs.BringToFront();
-            btnAboutUs.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, FontStyle.Bold);
-            btnAcknowledgements.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, FontStyle.Regular);
+            btnAboutUs.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, FontStyle.Bold);
+            btnAcknowledgements.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, FontStyle.Regular);
 
             // Both panels share the same location and size, so exactly one must be visible and on
             // top.

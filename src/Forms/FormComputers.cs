@@ -666,6 +666,7 @@ namespace SyncDesk.Forms
                             Form lForm = new Form();
                             lForm.TopMost = true;
                             MessageBox.Show(lForm, exc.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            lForm.Dispose();
 
                         }
 						finally

@@ -46,6 +46,7 @@ namespace SyncDesk.Forms
             Hide();
             FormTasks formTasks = new FormTasks();
             formTasks.ShowDialog();
+            formTasks.Dispose();
             Show();
             BringToFront();
         }
@@ -55,6 +56,7 @@ namespace SyncDesk.Forms
             Hide();
             FormComputers formComputers = new FormComputers();
             formComputers.ShowDialog();
+            formComputers.Dispose();
 
             // Rechecked after the computers dialog closes, because registration can change there;
             // this is the only place the Tasks button's enabled state is set.
@@ -83,12 +85,14 @@ namespace SyncDesk.Forms
         {
             FormHelp formHelp = new FormHelp();
             formHelp.ShowDialog();
+            formHelp.Dispose();
         }
 
         private void imgExternalDevice_Click(object sender, EventArgs e)
         {
             FormAboutUs formAboutUs = new FormAboutUs();
             formAboutUs.ShowDialog();
+            formAboutUs.Dispose();
         }
 
         private void ExitButton_Click(object sender, EventArgs e)

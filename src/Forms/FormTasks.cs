@@ -104,7 +104,7 @@ namespace SyncDesk.Forms
                 tasks = SyncDeskProgram.Facade.GetTaskListbyComputer(aComputer.ComputerID);
             }
 
-            if (dataGridViewTaskList.RowCount == 0)
+            if (tasks.Count == 0)
                 DisableTaskDetailsPanel();
 
             loadTasksDataGridView();
@@ -552,9 +552,10 @@ namespace SyncDesk.Forms
             // list.
             SyncTasksHandler.FinishedTask(syncingTaskId, message, takenNames);
 
-           // If the form has been closed there is no handle, and the grid is left alone.
+           // If the form has been closed there is no handle, and the grid is left alone. The grid
+           // belongs to the UI thread, so the change is made there.
            if(this.IsHandleCreated)
-               RemoveSyncingImage();
+               Invoke(new MethodInvoker(RemoveSyncingImage));
             
 
         }
