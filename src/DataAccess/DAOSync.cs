@@ -837,7 +837,10 @@ namespace SyncDesk.DataAccess
                         }
                         else
                         {
-                            if (CompareOldAndNewFolder(compIterator.Current.CreateNavigator(), edDir))
+                            // The drive holds files of a folder only until every computer has
+                            // them. Such a folder that differs from this computer's record was
+                            // changed elsewhere: a conflict, as for files. Else it is deleted.
+                            if (edDir.Exists && edDir.GetFiles("*", SearchOption.AllDirectories).Length > 0 && !CompareOldAndNewFolder(compIterator.Current.CreateNavigator(), edDir))
                             {
                                 SyncConflict conf = new SyncConflict();
                                 conf.Conflict = ConflictType.Deleted_Modified;

@@ -278,6 +278,21 @@ namespace SyncDesk.Tests
         }
 
         [Fact]
+        public void DeletingAFolderThatGotANewFileElsewhereIsAConflict()
+        {
+            // A second later, so the drive's copy of sub is newer than what A recorded.
+            Thread.Sleep(1100);
+            WriteFile(folderB, Path.Combine("sub", "new.txt"), "new on B");
+            Assert.Empty(Sync(COMPUTER_B, taskId));
+            Directory.Delete(Path.Combine(folderA, "sub"), true);
+
+            SyncConflict conflict = (SyncConflict)Assert.Single(Sync(COMPUTER_A, taskId));
+            Assert.Equal(ConflictType.Deleted_Modified, conflict.Conflict);
+            Assert.False(conflict.IsFile);
+            Assert.Equal("new on B", File.ReadAllText(Path.Combine(folderA, "sub", "new.txt")));
+        }
+
+        [Fact]
         public void TakingTheDeletionOfAFolderChangedHereDeletesIt()
         {
             App.ResolveConflict(FolderDeletedOnOneComputerAndModifiedOnTheOther(), ConflictResolveType.UseEDInstance);
