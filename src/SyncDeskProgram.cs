@@ -76,7 +76,7 @@ namespace SyncDesk
             {
                 // This list is only used when this is not the first run. Empty means no computer
                 // awaits completion, so a plain registration prompt is shown instead.
-                ArrayList originalRecognizedCmps = facade.GetUnrecognizedComputerList();
+                ArrayList unrecognizedComputers = facade.GetUnrecognizedComputerList();
 
                 if (facade.IsFirstRun()) // First run after extraction
                 {
@@ -85,7 +85,7 @@ namespace SyncDesk
                 }
                 else
                 {
-                    if (originalRecognizedCmps.Count == 0)
+                    if (unrecognizedComputers.Count == 0)
                         PromptRegisterComputer(false);
                     else
                         formCompleteRegistration.ShowDialog();

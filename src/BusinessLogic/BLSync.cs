@@ -26,8 +26,8 @@ namespace SyncDesk.BusinessLogic
             // not trim.
             if(String.IsNullOrEmpty(computerFolderName.Trim()))
                 throw new Exception("Cannot Synchronize. Computer's folder path has not been defined yet");
-            DAOSync DAO = new DAOSync(taskId, computerId, computerFolderName, GetConvertedCurrentComputerIds(taskId));
-            return DAO.ExecuteSync();
+            DAOSync daoSync = new DAOSync(taskId, computerId, computerFolderName, GetConvertedCurrentComputerIds(taskId));
+            return daoSync.ExecuteSync();
         }
 
         public void NewTaskRegistered(int taskId)
@@ -36,8 +36,8 @@ namespace SyncDesk.BusinessLogic
             string computerFolderName = blTask.GetComputerTaskFolderName(taskId, computerId);
             if (String.IsNullOrEmpty(computerFolderName))
                 throw new Exception("Cannot synchronize. Computer's folder path has not been defined yet");
-            DAOSync DAO = new DAOSync(taskId, computerId, computerFolderName, GetConvertedCurrentComputerIds(taskId));
-            DAO.NewTaskCopyFiles();
+            DAOSync daoSync = new DAOSync(taskId, computerId, computerFolderName, GetConvertedCurrentComputerIds(taskId));
+            daoSync.NewTaskCopyFiles();
         }
 
         public void DeleteComputerfromTask(int computerId, int taskId) 
@@ -49,8 +49,8 @@ namespace SyncDesk.BusinessLogic
         {
             int computerId = blComputer.GetCurrentComputerId();
             // Unlike SyncTask, no folder name check is made before copying.
-            DAOSync DAO = new DAOSync(taskId, computerId, blTask.GetComputerTaskFolderName(taskId, computerId), GetConvertedCurrentComputerIds(taskId));
-            DAO.CopyFilesToED();
+            DAOSync daoSync = new DAOSync(taskId, computerId, blTask.GetComputerTaskFolderName(taskId, computerId), GetConvertedCurrentComputerIds(taskId));
+            daoSync.CopyFilesToED();
         }
 
         public void DeleteTask(int taskId) 
@@ -62,8 +62,8 @@ namespace SyncDesk.BusinessLogic
         {
             int taskId = conflict.TaskID;
             int computerId = blComputer.GetCurrentComputerId();
-            DAOSync DAO = new DAOSync(taskId, computerId, blTask.GetComputerTaskFolderName(taskId, computerId), GetConvertedCurrentComputerIds(taskId));
-            DAO.ResolveConflicts(conflict, type);
+            DAOSync daoSync = new DAOSync(taskId, computerId, blTask.GetComputerTaskFolderName(taskId, computerId), GetConvertedCurrentComputerIds(taskId));
+            daoSync.ResolveConflicts(conflict, type);
         }
 
         /// <summary>

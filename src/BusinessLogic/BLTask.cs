@@ -31,8 +31,8 @@ namespace SyncDesk.BusinessLogic
 			
 			// Start sync process
 			try{
-                System.Threading.Thread thread1 = new System.Threading.Thread(SyncCreateTask);
-            	thread1.Start(newTaskID);
+                System.Threading.Thread thread = new System.Threading.Thread(SyncCreateTask);
+            	thread.Start(newTaskID);
             }catch(Exception e){
             	// Marks the task finished, with false, if the thread cannot be started, then
             	// rethrows to the caller.
@@ -129,8 +129,8 @@ namespace SyncDesk.BusinessLogic
 					daoTask.AddComputerTask(computerTask);
 
 				// Client: Update new computer with new files
-				System.Threading.Thread thread1 = new System.Threading.Thread(NewComputerInTask);
-                thread1.Start(taskDetails.TaskID);
+				System.Threading.Thread thread = new System.Threading.Thread(NewComputerInTask);
+                thread.Start(taskDetails.TaskID);
 			}
 			
 			// Web Service: Remove computers
