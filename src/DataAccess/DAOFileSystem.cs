@@ -17,10 +17,10 @@ namespace SyncDesk.DataAccess
             // The drive root is the text before the first backslash plus a backslash, e.g.
             // "D:\Sync\A" gives "D:\". A destination with no backslash makes IndexOf return -1,
             // and Substring then throws.
-            string driletter =
+            string driveRoot =
                     destinationFolder.Substring(0, (destinationFolder.IndexOf(Path.DirectorySeparatorChar))) + Path.DirectorySeparatorChar;
 
-            DriveInfo dinfo = new DriveInfo(driletter);
+            DriveInfo dinfo = new DriveInfo(driveRoot);
             //the free space of the drive should be greater than sizeof the file
             FileInfo sFileinfo = new FileInfo(sourceFolder + relativepath);
             // 4294967296 is 4 GiB (2^32). FAT32 holds files of at most one byte less than that, so
@@ -125,12 +125,12 @@ namespace SyncDesk.DataAccess
                 //the drive is full, ask for confirmation for retry
                 else
                 {
-                    String msg1 = "There is no free space on the drive " + driletter + " ." + Environment.NewLine +
+                    String msg = "There is no free space on the drive " + driveRoot + " ." + Environment.NewLine +
                          "Free the space manually to continue sync.";
-                    String ret1 = FormCustomMessageBox.ShowBox(Environment.NewLine + msg1, " No Space",
+                    String ret = FormCustomMessageBox.ShowBox(Environment.NewLine + msg, " No Space",
                        FormCustomMessageBox.MsgImage.Warning, FormCustomMessageBox.Msgbutton.ABORTRETRY);
                     // Any answer other than "Abort" repeats the space check.
-                    if (ret1.CompareTo("Abort") == 0)
+                    if (ret.CompareTo("Abort") == 0)
                         throw new Exception("The Sync Task was cancelled due to lack of space on the destination drive.");
 
                 }

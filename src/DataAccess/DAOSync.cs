@@ -248,7 +248,7 @@ namespace SyncDesk.DataAccess
                 XPathNodeIterator detailedNodeIter = handler.GetNodeDetails(path, MetaDataType.ExternalDrive, true);
                 XPathNavigator detailedNav = detailedNodeIter.Current.CreateNavigator();
 
-                string compUpdated = detailedNav.GetAttribute("StringCompUpdated", detailedNav.NamespaceURI).ToString();
+                string compUpdated = detailedNav.GetAttribute("StringCompUpdated", detailedNav.NamespaceURI);
                 // This computer is marked as having received the file.
                 compUpdated = compUpdated + "-" + computerID.ToString() + "-";
 
@@ -372,10 +372,10 @@ namespace SyncDesk.DataAccess
                     FileInfo newFile = (FileInfo)newFilesComputer[i];
                     FileDetails oldED = (FileDetails)toDeleteFilesED[j];
 
-                    string compPath = newFile.FullName.ToString().Replace(folderPath, "");
+                    string compPath = newFile.FullName.Replace(folderPath, "");
                     compPath = compPath.Substring(0, compPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
-                    string edPath = oldED.FilePath.ToString().Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
+                    string edPath = oldED.FilePath.Replace(taskFolderPath + Path.DirectorySeparatorChar + "Files", "");
                     edPath = edPath.Substring(0, edPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     // MD5 is computed only after size and folder match, because it reads the whole
@@ -609,7 +609,7 @@ namespace SyncDesk.DataAccess
                             string tempComputerPath = tempFilePath.Replace(dirPath + Path.DirectorySeparatorChar, "");
                             // Only file nodes reach this point, so the node is always looked up as
                             // a file.
-                            handler.ModifyNode(tempComputerPath, "StringCompUpdated", tempStringCompUpdated, tempNavigator.Name.CompareTo(@"file") == 0 ? true : false, MetaDataType.ExternalDrive);
+                            handler.ModifyNode(tempComputerPath, "StringCompUpdated", tempStringCompUpdated, tempNavigator.Name.CompareTo(@"file") == 0, MetaDataType.ExternalDrive);
                         }
                     }
                     #endregion
@@ -659,7 +659,7 @@ namespace SyncDesk.DataAccess
             FileInfo[] files = dir.GetFiles();
             // This records whether the folder held files before any deletion. Only a folder that
             // had files and was emptied here is removed, and a folder that started empty is kept.
-            bool isFileNotEmpty = files.Length == 0 ? false : true;
+            bool hadFiles = files.Length > 0;
 
             // The rename list is read fresh because ExecuteRenames and FindRename may have changed
             // it.
@@ -669,7 +669,7 @@ namespace SyncDesk.DataAccess
             {
                 foreach (FileInfo file in files)
                 {
-                    bool isAllCompsRenamed = true;
+                    bool isAllCompsUpdated = true;
 
                     string computerPath = file.FullName.Replace(taskFolderPath + Path.DirectorySeparatorChar, "");
                     XPathNodeIterator compRenameIter = handler.GetNodeDetails(computerPath, MetaDataType.ExternalDrive, true);
@@ -683,14 +683,14 @@ namespace SyncDesk.DataAccess
                     {
                         if (!(stringCompUpdated.IndexOf("-" + compListOfTask[j] + "-") >= 0))
                         {
-                            isAllCompsRenamed = false;
+                            isAllCompsUpdated = false;
                             break;
                         }
                     }
 
-                    if (isAllCompsRenamed)
+                    if (isAllCompsUpdated)
                     {
-                        bool copyToComp = true;
+                        bool canDelete = true;
 
                         // Deletion is blocked if the target of any pending rename exists in the
                         // ED, not only a rename of this file.
@@ -700,10 +700,10 @@ namespace SyncDesk.DataAccess
                             string edRenamePath = taskFolderPath + Path.DirectorySeparatorChar + "Files" + rename.ToFilePath;
 
                             if (File.Exists(edRenamePath))
-                                copyToComp = false;
+                                canDelete = false;
                         }
 
-                        if (copyToComp)
+                        if (canDelete)
                             fileSystem.DeleteFile(file.FullName);
                     }
                 }
@@ -713,7 +713,7 @@ namespace SyncDesk.DataAccess
 
             // The Files root itself is never removed. When a folder is removed, its subfolders are
             // not visited.
-            if ((files.Length == 0 && isFileNotEmpty != false) && (dir.FullName.CompareTo(taskFolderPath + Path.DirectorySeparatorChar + "Files") != 0))
+            if ((files.Length == 0 && hadFiles) && (dir.FullName.CompareTo(taskFolderPath + Path.DirectorySeparatorChar + "Files") != 0))
                 folderSystem.DeleteDirectory(dir.FullName);
             else
             {
@@ -757,7 +757,7 @@ namespace SyncDesk.DataAccess
                     // locally. No computer node means the path is new in the ED.
                     XPathNodeIterator compIterator = handler.GetNodeDetails(relPath, MetaDataType.Computer, !isFolder);
                     // This computer is appended to StringCompUpdated as having received the entry.
-                    string compUpdated = edNav.GetAttribute("StringCompUpdated", edNav.NamespaceURI).ToString();
+                    string compUpdated = edNav.GetAttribute("StringCompUpdated", edNav.NamespaceURI);
                     compUpdated = compUpdated + "-" + computerID.ToString() + "-";
 
                     // This drops the first segment, which is the synced folder's own name, to give
@@ -1002,8 +1002,8 @@ namespace SyncDesk.DataAccess
 
                         if (tempNavigator != null)
                         {
-                            bool isModified1 = false;
-                            bool isModified2 = false;
+                            bool matchesCompRecord = false;
+                            bool matchesEDRecord = false;
 
                             // The ED knows the file but this computer has no record, so the file
                             // was created on both sides: New_New.
@@ -1020,12 +1020,12 @@ namespace SyncDesk.DataAccess
                             else
                             {
                                 // CompareOldAndNewFile returns true when the file still matches
-                                // the record, so a false isModified2 means the local file differs
-                                // from the ED record. When it matches, nothing is done for this
-                                // file.
-                                isModified2 = CompareOldAndNewFile(tempNavigator, file);
+                                // the record, so a false matchesEDRecord means the local file
+                                // differs from the ED record. When it matches, nothing is done for
+                                // this file.
+                                matchesEDRecord = CompareOldAndNewFile(tempNavigator, file);
 
-                                if (!isModified2)
+                                if (!matchesEDRecord)
                                 {
 
                                     compIterator = handler.GetNodeDetails(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
@@ -1034,9 +1034,9 @@ namespace SyncDesk.DataAccess
                                     // If the local file still matches this computer's record, only
                                     // the ED side changed, so the ED copy is brought down. Its new
                                     // computer record is built from the ED file's attributes.
-                                    isModified1 = CompareOldAndNewFile(compNav, file);
+                                    matchesCompRecord = CompareOldAndNewFile(compNav, file);
 
-                                    if (isModified1)
+                                    if (matchesCompRecord)
                                     {
                                         fileSystem.CopyFile(taskFolderPath + Path.DirectorySeparatorChar + "Files" + Path.DirectorySeparatorChar, (p + Path.DirectorySeparatorChar + (file.Name)).Substring((p + Path.DirectorySeparatorChar + (file.Name)).IndexOf(Path.DirectorySeparatorChar) + 1), mainFolderLocation + Path.DirectorySeparatorChar);
                                         handler.RemoveNode(p + Path.DirectorySeparatorChar + file.Name, MetaDataType.Computer, true);
@@ -1049,10 +1049,10 @@ namespace SyncDesk.DataAccess
                                     // agree, only the computer changed and the file is pushed to
                                     // the ED. If they disagree, both sides changed and a
                                     // Modified_Modified conflict is raised.
-                                    if (!isModified1)
+                                    if (!matchesCompRecord)
                                     {
-                                        isModified1 = CompareEDandCompMetadata(compNav, tempNavigator);
-                                        if (!isModified1)
+                                        matchesCompRecord = CompareEDandCompMetadata(compNav, tempNavigator);
+                                        if (!matchesCompRecord)
                                         {
                                             SyncConflict conf = new SyncConflict();
                                             conf.Conflict = ConflictType.Modified_Modified;
@@ -1097,10 +1097,10 @@ namespace SyncDesk.DataAccess
                             else
                             {
                                 XPathNavigator compNav = compIterator.Current.Clone();
-                                bool isModified1 = CompareOldAndNewFile(compNav, file);
+                                bool matchesCompRecord = CompareOldAndNewFile(compNav, file);
                                 // The local file changed since this computer's record, so deleting
                                 // it would lose edits: Modified_Deleted.
-                                if (!isModified1)
+                                if (!matchesCompRecord)
                                 {
                                     SyncConflict conf = new SyncConflict();
                                     conf.Conflict = ConflictType.Modified_Deleted;

@@ -56,7 +56,7 @@ namespace SyncDesk.DataAccess
             SQLiteConnection conn = DBConnection.GetOpenConnection();
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
             cmd.Parameters.Add("@folderPath", DbType.String).Value = computerTask.FolderPath ?? string.Empty;
-            int re = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
             DBConnection.CloseConnection(conn);
         }
 
@@ -66,7 +66,7 @@ namespace SyncDesk.DataAccess
             sql = string.Format(sql, COMPUTER_TASK, TASK_ID, computerTask.TaskID,
                 COMPUTER_ID, computerTask.ComputerID);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
-            int re = DBConnection.ExecuteNonQuery(conn, sql);
+            DBConnection.ExecuteNonQuery(conn, sql);
             DBConnection.CloseConnection(conn);
         }
 
@@ -91,7 +91,7 @@ namespace SyncDesk.DataAccess
             // in them.
             string sql = "DELETE FROM ComputerTask WHERE [ComputerId] = {0}";
             sql = string.Format(sql, computerId);
-            int del = DBConnection.ExecuteNonQuery(conn, sql);
+            DBConnection.ExecuteNonQuery(conn, sql);
             DBConnection.CloseConnection(conn);
         }
 
@@ -102,7 +102,7 @@ namespace SyncDesk.DataAccess
             sql = string.Format(sql, td.TaskID);
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
             cmd.Parameters.Add("@taskName", DbType.String).Value = td.TaskName ?? string.Empty;
-            int mod = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
             DBConnection.CloseConnection(conn);
         }
 
@@ -117,7 +117,7 @@ namespace SyncDesk.DataAccess
             {
                 string sql = "UPDATE ComputerTask SET [Priority]={0} WHERE [TaskId] = {1} AND [ComputerId] = {2}";
                 sql = string.Format(sql, ct.Priority, ct.TaskID, ct.ComputerID);
-                int update = DBConnection.ExecuteNonQuery(conn, sql);
+                DBConnection.ExecuteNonQuery(conn, sql);
                
             }
             DBConnection.CloseConnection(conn);
@@ -152,11 +152,10 @@ namespace SyncDesk.DataAccess
         /// </summary>
         public ArrayList GetTaskList()
         {
-            DataTable tasks = new DataTable();
             string sql = "SELECT {0}.{1},{2} FROM {0} ORDER BY {0}.{1}";
             sql = string.Format(sql, TASK, TASK_ID, TASK_NAME, COMPUTER_TASK ,PRIORITY);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
-            tasks = DBConnection.GetDataTable(conn, sql);
+            DataTable tasks = DBConnection.GetDataTable(conn, sql);
             DBConnection.CloseConnection(conn);
             return ConvertDataTableToTaskList(tasks);
         }
@@ -167,13 +166,12 @@ namespace SyncDesk.DataAccess
         /// </summary>
         public ArrayList GetTaskListbyComputer(int computerId)
         {
-            DataTable tasks = new DataTable();
             // The join keeps only this computer's links and orders them by its Priority, so the
             // list follows that computer's sync order. Only Task columns are returned.
             string sql = "SELECT {0}.* FROM {0} ,{1} WHERE {0}.{2}={1}.{2} and {1}.{3}={4} ORDER BY {5}";
             sql = string.Format(sql, TASK, COMPUTER_TASK, TASK_ID, COMPUTER_ID, computerId, PRIORITY);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
-            tasks = DBConnection.GetDataTable(conn, sql);
+            DataTable tasks = DBConnection.GetDataTable(conn, sql);
             DBConnection.CloseConnection(conn);
             return ConvertDataTableToTaskList(tasks);
         }
@@ -347,7 +345,7 @@ namespace SyncDesk.DataAccess
         {
             string sql = "DELETE FROM ComputerTask WHERE {0} = {1}";
             sql = string.Format(sql, TASK_ID, taskid);
-            int re = DBConnection.ExecuteNonQuery(conn, sql);
+            DBConnection.ExecuteNonQuery(conn, sql);
         }
         }
     }

@@ -216,7 +216,7 @@ namespace SyncDesk.DataAccess
             string output;// output for the path
 
             // name of the node
-            auxStack.Push(nodeNav.GetAttribute("name", nodeNav.GetNamespace(nodeNav.Name)).ToString());
+            auxStack.Push(nodeNav.GetAttribute("name", nodeNav.GetNamespace(nodeNav.Name)));
 
             // get names of parents nodes
             while (nodeNav.MoveToParent())
