@@ -40,10 +40,10 @@ namespace SyncDesk.Forms
         private DataGridViewTextBoxColumn CompName;
         private DataGridViewButtonColumn btnRename;
         private DataGridViewButtonColumn btnPriority;
-        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private DataGridViewButtonColumn dataGridViewTextBoxColumn2;
-        private DataGridViewButtonColumn dataGridViewTextBoxColumn3;
+        private DataGridViewCheckBoxColumn chkDeleteRegistered;
+        private DataGridViewTextBoxColumn CompNameRegistered;
+        private DataGridViewButtonColumn btnRenameRegistered;
+        private DataGridViewButtonColumn btnPriorityRegistered;
         private Button btnHelp;
         private Label lblWaitMessage;
 
@@ -91,10 +91,10 @@ namespace SyncDesk.Forms
             this.btnRename = new DataGridViewButtonColumn();
             this.btnPriority = new DataGridViewButtonColumn();
             this.dataRegistered = new DataGridView();
-            this.dataGridViewCheckBoxColumn1 = new DataGridViewCheckBoxColumn();
-            this.dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
-            this.dataGridViewTextBoxColumn2 = new DataGridViewButtonColumn();
-            this.dataGridViewTextBoxColumn3 = new DataGridViewButtonColumn();
+            this.chkDeleteRegistered = new DataGridViewCheckBoxColumn();
+            this.CompNameRegistered = new DataGridViewTextBoxColumn();
+            this.btnRenameRegistered = new DataGridViewButtonColumn();
+            this.btnPriorityRegistered = new DataGridViewButtonColumn();
             this.btnHome = new Button();
             this.RegCompButton = new Button();
             this.btnHelp = new Button();
@@ -224,10 +224,10 @@ namespace SyncDesk.Forms
             this.dataRegistered.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataRegistered.Columns.AddRange(new DataGridViewColumn[]
             {
-                this.dataGridViewCheckBoxColumn1,
-                this.dataGridViewTextBoxColumn1,
-                this.dataGridViewTextBoxColumn2,
-                this.dataGridViewTextBoxColumn3
+                this.chkDeleteRegistered,
+                this.CompNameRegistered,
+                this.btnRenameRegistered,
+                this.btnPriorityRegistered
             });
             this.dataRegistered.Location = new Point(359, 174);
             this.dataRegistered.MultiSelect = false;
@@ -238,34 +238,34 @@ namespace SyncDesk.Forms
             this.dataRegistered.CellContentClick +=
                 new DataGridViewCellEventHandler(this.dataGridView_CellContentClick);
             // 
-            // dataGridViewCheckBoxColumn1
+            // chkDeleteRegistered
             // 
-            this.dataGridViewCheckBoxColumn1.FalseValue = "false";
-            this.dataGridViewCheckBoxColumn1.FillWeight = 42.41354F;
-            this.dataGridViewCheckBoxColumn1.HeaderText = "";
-            this.dataGridViewCheckBoxColumn1.IndeterminateValue = "false";
-            this.dataGridViewCheckBoxColumn1.Name = "dataGridViewCheckBoxColumn1";
-            this.dataGridViewCheckBoxColumn1.TrueValue = "true";
+            this.chkDeleteRegistered.FalseValue = "false";
+            this.chkDeleteRegistered.FillWeight = 42.41354F;
+            this.chkDeleteRegistered.HeaderText = "";
+            this.chkDeleteRegistered.IndeterminateValue = "false";
+            this.chkDeleteRegistered.Name = "chkDeleteRegistered";
+            this.chkDeleteRegistered.TrueValue = "true";
             // 
-            // dataGridViewTextBoxColumn1
+            // CompNameRegistered
             // 
-            this.dataGridViewTextBoxColumn1.FillWeight = 86.07603F;
-            this.dataGridViewTextBoxColumn1.HeaderText = "Name";
-            this.dataGridViewTextBoxColumn1.MaxInputLength = 20;
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
+            this.CompNameRegistered.FillWeight = 86.07603F;
+            this.CompNameRegistered.HeaderText = "Name";
+            this.CompNameRegistered.MaxInputLength = 20;
+            this.CompNameRegistered.Name = "CompNameRegistered";
             // 
-            // dataGridViewTextBoxColumn2
+            // btnRenameRegistered
             // 
-            this.dataGridViewTextBoxColumn2.HeaderText = "";
-            this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
-            this.dataGridViewTextBoxColumn2.Resizable = DataGridViewTriState.True;
-            this.dataGridViewTextBoxColumn2.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.btnRenameRegistered.HeaderText = "";
+            this.btnRenameRegistered.Name = "btnRenameRegistered";
+            this.btnRenameRegistered.Resizable = DataGridViewTriState.True;
+            this.btnRenameRegistered.SortMode = DataGridViewColumnSortMode.Automatic;
             // 
-            // dataGridViewTextBoxColumn3
+            // btnPriorityRegistered
             // 
-            this.dataGridViewTextBoxColumn3.HeaderText = "";
-            this.dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
-            this.dataGridViewTextBoxColumn3.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.btnPriorityRegistered.HeaderText = "";
+            this.btnPriorityRegistered.Name = "btnPriorityRegistered";
+            this.btnPriorityRegistered.SortMode = DataGridViewColumnSortMode.Automatic;
             // 
             // btnHome
             // 

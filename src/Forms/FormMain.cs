@@ -64,7 +64,7 @@ namespace SyncDesk.Forms
             {
                 this.TasksButton.Enabled = false;
                 this.TasksButton.BackgroundImage =
-                    (Image)SyncDesk.Properties.Resources.TasksButton_disabled;
+                    SyncDesk.Properties.Resources.TasksButton_disabled;
                 this.TasksButton.BackgroundImageLayout = ImageLayout.Zoom;
                 this.lblMessage.Text =
                     "Reigster this computer to gain full access to the system.";
@@ -73,7 +73,7 @@ namespace SyncDesk.Forms
             {
                 this.TasksButton.Enabled = true;
                 this.TasksButton.BackgroundImage =
-                    (Image)SyncDesk.Properties.Resources.TasksButton;
+                    SyncDesk.Properties.Resources.TasksButton;
                 this.lblMessage.Text = "";
             }
 
@@ -202,7 +202,7 @@ namespace SyncDesk.Forms
             bool bolResult = SyncTasksHandler.HasTasks();
             if (bolResult)
             {
-                string strResult = SyncDesk.Forms.FormCustomMessageBox.ShowBox(System.Environment.NewLine
+                string strResult = FormCustomMessageBox.ShowBox(Environment.NewLine
                     + "SyncDesk cannot be closed because synchronization is" +
                     " still in progress. Do you want to minimize it to the tray?",
                     " SyncDesk Cannot Exit",
@@ -211,7 +211,7 @@ namespace SyncDesk.Forms
 
                 // Only a "Yes" reply hides the window and shows the tray icon; any other reply
                 // leaves the window as it was.
-                if ((bolResult = strResult.Equals("Yes"))==true) { this.Hide(); this.startedIcon.Visible = true; };
+                if (strResult.Equals("Yes")) { this.Hide(); this.startedIcon.Visible = true; }
 
                 e.Cancel = true;
             }

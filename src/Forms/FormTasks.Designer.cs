@@ -132,7 +132,7 @@ namespace SyncDesk.Forms
             this.btnCreateTask.Size = new System.Drawing.Size(78, 78);
             this.btnCreateTask.TabIndex = 1;
             this.btnCreateTask.UseVisualStyleBackColor = false;
-            this.btnCreateTask.Click += new System.EventHandler(this.btnCreateTask_Click_1);
+            this.btnCreateTask.Click += new System.EventHandler(this.btnCreateTask_Click);
             // 
             // btnDeleteTask
             // 

@@ -294,7 +294,7 @@ namespace SyncDesk.Forms
             }
         }
 
-        private void btnCreateTask_Click_1(object sender, EventArgs e)
+        private void btnCreateTask_Click(object sender, EventArgs e)
         {
             FormCreateTask createTask = new FormCreateTask();
             createTask.ShowDialog();
@@ -326,8 +326,7 @@ namespace SyncDesk.Forms
             textBoxFolderPathInComputer.Text = "";
             listBoxAddComputer.Items.Clear();
 
-            ArrayList computers = new ArrayList();
-            computers = SyncDeskProgram.Facade.GetAllComputers();
+            ArrayList computers = SyncDeskProgram.Facade.GetAllComputers();
             listBoxAddComputer.DisplayMember = "ComputerName";
             listBoxAddComputer.ValueMember = "ComputerID";
 
@@ -438,7 +437,7 @@ namespace SyncDesk.Forms
                     deletedComputerTasks.Add(compTask);
                 }
 
-                AddCompToTask(addedComputerTasks, deletedComputerTasks, task);
+                SaveTask(addedComputerTasks, deletedComputerTasks, task);
             }
             else
             {
@@ -465,7 +464,7 @@ namespace SyncDesk.Forms
 
         }
 
-        private void AddCompToTask(ArrayList addedComputerTasks, ArrayList deletedComputerTasks, TaskDetails task)
+        private void SaveTask(ArrayList addedComputerTasks, ArrayList deletedComputerTasks, TaskDetails task)
         {
             try
             {
@@ -531,18 +530,18 @@ namespace SyncDesk.Forms
 
         private void SyncTask()
         {
-            ArrayList takenNames = new ArrayList();
+            ArrayList conflicts = new ArrayList();
             string message = "Task '{0}' completed synchronization.";
             try
             {
                // The task is registered with SyncTasksHandler before syncing, so IsTaskInList sees
                // it from other screens while it runs.
                SyncTasksHandler.AddTask(syncingTaskId);
-               takenNames = SyncDeskProgram.Facade.SyncTask(syncingTaskId);
+               conflicts = SyncDeskProgram.Facade.SyncTask(syncingTaskId);
             }
             catch (Exception ex)
             {
-                // A null message tells FinishedTask that the sync failed. takenNames stays empty
+                // A null message tells FinishedTask that the sync failed. conflicts stays empty
                 // in that case.
                 message = null;
                 FormCustomMessageBox.ShowBox(ex.Message, " ERROR", FormCustomMessageBox.MsgImage.Error, FormCustomMessageBox.Msgbutton.OK);
@@ -550,7 +549,7 @@ namespace SyncDesk.Forms
             }
             // This runs whether or not the sync threw, so the task always leaves the handler's
             // list.
-            SyncTasksHandler.FinishedTask(syncingTaskId, message, takenNames);
+            SyncTasksHandler.FinishedTask(syncingTaskId, message, conflicts);
 
            // If the form has been closed there is no handle, and the grid is left alone. The grid
            // belongs to the UI thread, so the change is made there.
@@ -630,14 +629,13 @@ namespace SyncDesk.Forms
 
         private void dataGridViewTaskList_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {           
-            // 3 and 4 are EDIT_COLUMN and SYNC_COLUMN. This runs every time a cell is formatted,
-            // so these tooltips are set on every paint.
-            if (e.ColumnIndex == 3)
+            // This runs every time a cell is formatted, so these tooltips are set on every paint.
+            if (e.ColumnIndex == EDIT_COLUMN)
             {
                 DataGridViewCell cell = dataGridViewTaskList.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 cell.ToolTipText = "EDIT TASK";
             }
-            else if (e.ColumnIndex == 4)
+            else if (e.ColumnIndex == SYNC_COLUMN)
             {
                 DataGridViewCell cell = dataGridViewTaskList.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 cell.ToolTipText = "SYNC TASK";
