@@ -153,7 +153,7 @@ namespace SyncDesk.DataAccess
         public ArrayList GetTaskList()
         {
             string sql = "SELECT {0}.{1},{2} FROM {0} ORDER BY {0}.{1}";
-            sql = string.Format(sql, TASK, TASK_ID, TASK_NAME, COMPUTER_TASK ,PRIORITY);
+            sql = string.Format(sql, TASK, TASK_ID, TASK_NAME);
             SQLiteConnection conn = DBConnection.GetOpenConnection();
             DataTable tasks = DBConnection.GetDataTable(conn, sql);
             DBConnection.CloseConnection(conn);
